@@ -795,7 +795,7 @@ namespace ObreDor.PelviVel.Common.CommonDAL
 				}
 			}
 			
-			if(dataTypeName == "Int16" || dataTypeName == "Int32" || dataTypeName == "Int64") 
+			else if(dataTypeName == "Int16" || dataTypeName == "Int32" || dataTypeName == "Int64") 
 			{
 				scalarString = scalarValue.ToString();
 			}

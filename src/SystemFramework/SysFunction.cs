@@ -1,0 +1,59 @@
+using System;
+using System.Data;
+
+namespace ObreDor.PelviVel.SystemFramework
+{
+    /// <summary>
+    /// 系统公共函数
+    /// </summary>
+    public static class SysFunction
+    {
+        #region 类型转换
+        /// <summary>
+        /// 转换为整数，无法转换时返回 0
+        /// </summary>
+        /// <param name="objValue">要转换的值</param>
+        public static int IntParse(this object objValue)
+        {
+            if (objValue == null || objValue is DBNull)
+                return 0;
+            if (objValue is IConvertible && !(objValue is string))
+            {
+                try
+                {
+                    return Convert.ToInt32(objValue);
+                }
+                catch
+                {
+                    return 0;
+                }
+            }
+            int intValue;
+            return int.TryParse(objValue.ToString().Trim(), out intValue) ? intValue : 0;
+        }
+
+        /// <summary>
+        /// 转换为字符串，null、DBNull 及空对象返回 ""
+        /// </summary>
+        /// <param name="objValue">要转换的值</param>
+        public static string StringParse(this object objValue)
+        {
+            if (objValue == null || objValue is DBNull || objValue.GetType() == typeof(object))
+                return "";
+            return objValue.ToString();
+        }
+
+        /// <summary>
+        /// 将 CLR 类型名称转换为数据库类型
+        /// </summary>
+        /// <param name="typeName">CLR 类型名称(Type.Name)</param>
+        public static DbType StringToDbType(string typeName)
+        {
+            if (typeName == "Byte[]")
+                return DbType.Binary;
+            DbType objDbType;
+            return Enum.TryParse<DbType>(typeName, out objDbType) ? objDbType : DbType.Object;
+        }
+        #endregion
+    }
+}
