@@ -1,0 +1,11 @@
+#!/usr/bin/env bash
+# Installs what a new machine lacks for this project (it has only dotnet): Mono with its xsd tool,
+# and MariaDB. Debian packages; runs as root.
+set -euo pipefail
+missing=()
+command -v mono >/dev/null && command -v xsd >/dev/null || missing+=(mono-complete)
+command -v mysqld >/dev/null || [ -x /usr/sbin/mariadbd ] || missing+=(mariadb-server)
+if [ ${#missing[@]} -gt 0 ]; then
+  apt-get update -qq
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${missing[@]}" >/dev/null
+fi

@@ -1,0 +1,43 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Web;
+using MySqlConnector;
+
+namespace ObreDor.PelviVel.Common.Tests
+{
+    /// <summary>Direct access to the test database, and a request context, for test set-up only.</summary>
+    internal static class TestDatabase
+    {
+        public static object Scalar(string sql)
+        {
+            using (MySqlConnection connection = new MySqlConnection(ConfigurationManager.ConnectionStrings["Default"].ConnectionString))
+            {
+                connection.Open();
+                return new MySqlCommand(sql, connection).ExecuteScalar();
+            }
+        }
+
+        public static string Unique(string prefix)
+        {
+            return prefix + Guid.NewGuid().ToString("N").Substring(0, 12);
+        }
+
+        /// <summary>A request of an ASP.NET application rooted at the test folder (its Web.config is App.config).</summary>
+        public static IDisposable Request(string query)
+        {
+            AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            AppDomain.CurrentDomain.SetData(".appId", "PelviVelTests");
+            AppDomain.CurrentDomain.SetData(".hostingVirtualPath", "/");
+            AppDomain.CurrentDomain.SetData(".hostingInstallDir", Path.GetDirectoryName(typeof(object).Assembly.Location));
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", query), new HttpResponse(new StringWriter()));
+            return new Reset();
+        }
+
+        private class Reset : IDisposable
+        {
+            public void Dispose() { HttpContext.Current = null; }
+        }
+    }
+}
