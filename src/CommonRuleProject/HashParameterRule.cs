@@ -10,7 +10,6 @@ using System.IO;
 #region Custom
 
 using ObreDor.PelviVel.SystemFramework;
-using ObreDor.PelviVel.SystemFramework.DataAccessObject;
 using ObreDor.PelviVel.SystemFramework.Helper;
 using ObreDor.PelviVel.Common.CommonEntity;
 using Microsoft.Practices.EnterpriseLibrary.Caching;

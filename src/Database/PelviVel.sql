@@ -120,5 +120,151 @@ INSERT INTO Sys_DataTableDictTB (DataTableDictID, DataTableName, DataTableCode, 
     (1, '数据表字典', 'Sys_DataTableDictTB', 0, 0, ''),
     (2, '数据字段字典', 'Sys_DataFieldDictTB', 0, 0, '');
 
+-- ---------------------------------------------------------------------------------------------
+-- Hash parameters (system variables)
+-- ---------------------------------------------------------------------------------------------
+CREATE TABLE Sys_HashParameterTypeTB (
+    HashParameterTypeID     INT NOT NULL PRIMARY KEY,
+    HashParameterTypeName   VARCHAR(200) NULL,
+    HashParameterTypeCode   VARCHAR(200) NULL,
+    HashParameterTypeCodeID INT NULL,
+    StateCode               VARCHAR(50) NULL,
+    Remark                  VARCHAR(2000) NULL
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE Sys_HashParameterTB (
+    HashParameterID         INT NOT NULL PRIMARY KEY,
+    HashParameterTypeCodeID INT NULL,
+    HashKey                 VARCHAR(200) NULL,
+    HashValue               TEXT NULL,
+    StateCode               VARCHAR(50) NULL,
+    Remark                  VARCHAR(2000) NULL
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE VIEW Sys_HashParameterVW AS
+    SELECT p.HashParameterID, p.HashParameterTypeCodeID, p.HashKey, p.HashValue, p.StateCode, p.Remark,
+           t.HashParameterTypeID, t.HashParameterTypeName, t.HashParameterTypeCode
+    FROM Sys_HashParameterTB p INNER JOIN Sys_HashParameterTypeTB t ON p.HashParameterTypeCodeID = t.HashParameterTypeCodeID;
+
+-- ---------------------------------------------------------------------------------------------
+-- Parameters
+-- ---------------------------------------------------------------------------------------------
+CREATE TABLE Sys_ParameterTypeTB (
+    ParameterTypeID         INT NOT NULL PRIMARY KEY,
+    StateCode               VARCHAR(50) NULL,
+    ParameterTypeName       VARCHAR(200) NULL,
+    ParameterTypeCode       VARCHAR(200) NULL,
+    ParameterTypeCodeID     INT NULL,
+    Remark                  VARCHAR(2000) NULL
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE Sys_ParameterTB (
+    ParameterID             INT NOT NULL PRIMARY KEY,
+    StateCode               VARCHAR(50) NULL,
+    ParameterTypeCodeID     INT NULL,
+    ParameterName           VARCHAR(200) NULL,
+    ParameterCodeID         INT NULL,
+    ParameterCode           VARCHAR(200) NULL,
+    Remark                  VARCHAR(2000) NULL
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE VIEW Sys_ParameterVW AS
+    SELECT p.ParameterID, p.StateCode, p.ParameterTypeCodeID, p.ParameterName, p.ParameterCodeID, p.ParameterCode, p.Remark,
+           t.ParameterTypeName, t.ParameterTypeCode
+    FROM Sys_ParameterTB p LEFT JOIN Sys_ParameterTypeTB t ON p.ParameterTypeCodeID = t.ParameterTypeCodeID;
+
+-- ---------------------------------------------------------------------------------------------
+-- Data templates
+-- ---------------------------------------------------------------------------------------------
+CREATE TABLE Sys_DataTemplateTypeTB (
+    DataTemplateTypeID      INT NOT NULL PRIMARY KEY,
+    StateCode               VARCHAR(50) NULL,
+    TemplateTypeName        VARCHAR(200) NULL,
+    TemplateTypeCode        VARCHAR(200) NULL,
+    TemplateTypeCodeID      INT NULL,
+    Remark                  VARCHAR(2000) NULL
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE Sys_DataTemplateTB (
+    DataTemplateID          INT NOT NULL PRIMARY KEY,
+    StateCode               VARCHAR(50) NULL,
+    TemplateTypeCodeID      INT NULL,
+    TemplateCode            VARCHAR(200) NULL,
+    TemplateName            VARCHAR(200) NULL,
+    TemplateCodeID          INT NULL,
+    TemplateContent         LONGTEXT NULL,
+    Remark                  VARCHAR(2000) NULL
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE VIEW Sys_DataTemplateVW AS
+    SELECT d.DataTemplateID, d.StateCode, d.TemplateTypeCodeID, d.TemplateCode, d.TemplateName, d.TemplateCodeID,
+           d.TemplateContent, d.Remark, t.TemplateTypeName, t.TemplateTypeCode
+    FROM Sys_DataTemplateTB d LEFT JOIN Sys_DataTemplateTypeTB t ON d.TemplateTypeCodeID = t.TemplateTypeCodeID;
+
+-- ---------------------------------------------------------------------------------------------
+-- Collections and queues
+-- ---------------------------------------------------------------------------------------------
+CREATE TABLE Sys_CollectionTB (
+    CollectionID            INT NOT NULL PRIMARY KEY,
+    CollectionName          VARCHAR(200) NULL,
+    CollectionCode          VARCHAR(200) NULL,
+    CollectionCodeID        INT NULL,
+    BufferTypeCodeID        INT NULL,
+    BufferSize              INT NULL,
+    StateCodeID             INT NULL,
+    ExtData                 TEXT NULL,
+    Remark                  VARCHAR(2000) NULL
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE Sys_CollectionItemTB (
+    CollectionItemID        INT NOT NULL PRIMARY KEY,
+    CollectionCodeID        INT NULL,
+    ItemIndex               INT NULL,
+    ItemObject              LONGTEXT NULL,
+    INDEX (CollectionCodeID, ItemIndex)
+) DEFAULT CHARSET = utf8mb4;
+
+-- ---------------------------------------------------------------------------------------------
+-- Trace log
+-- ---------------------------------------------------------------------------------------------
+CREATE TABLE Sys_TraceTB (
+    TraceID                 INT NOT NULL PRIMARY KEY,
+    TraceTypeCodeID         INT NULL,
+    TraceAction             VARCHAR(200) NULL,
+    Description             VARCHAR(2000) NULL,
+    DataGuid                CHAR(36) NULL,
+    TextData                LONGTEXT NULL,
+    StartDateTime           DATETIME NULL,
+    FinishDateTime          DATETIME NULL,
+    ExtData                 TEXT NULL,
+    Remark                  VARCHAR(2000) NULL
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE VIEW Sys_TraceVW AS
+    SELECT TraceID, TraceTypeCodeID, TraceAction, Description, DataGuid, TextData, StartDateTime, FinishDateTime, ExtData, Remark
+    FROM Sys_TraceTB;
+
+-- counter rows
+INSERT INTO Sys_DataTableDictTB (DataTableDictID, DataTableName, DataTableCode, MaxID, MaxSortIndexID, Remark) VALUES
+    (3, '系统变量类型', 'Sys_HashParameterTypeTB', 1, 0, ''),
+    (4, '系统变量', 'Sys_HashParameterTB', 4, 0, ''),
+    (5, '参数类型', 'Sys_ParameterTypeTB', 0, 0, ''),
+    (6, '参数', 'Sys_ParameterTB', 0, 0, ''),
+    (7, '数据模板类型', 'Sys_DataTemplateTypeTB', 0, 0, ''),
+    (8, '数据模板', 'Sys_DataTemplateTB', 0, 0, ''),
+    (9, '通用集合', 'Sys_CollectionTB', 0, 0, ''),
+    (10, '通用集合项', 'Sys_CollectionItemTB', 0, 0, ''),
+    (11, '跟踪信息', 'Sys_TraceTB', 0, 0, '');
+
+-- the system configuration that the code reads
+INSERT INTO Sys_HashParameterTypeTB (HashParameterTypeID, HashParameterTypeName, HashParameterTypeCode, HashParameterTypeCodeID, StateCode, Remark) VALUES
+    (1, '系统配置', 'SysConfig', 1, 'Enable', '');
+INSERT INTO Sys_HashParameterTB (HashParameterID, HashParameterTypeCodeID, HashKey, HashValue, StateCode, Remark) VALUES
+    (1, 1, 'SuperTextPartition', '0', 'Enable', '富文本分表存储'),
+    (2, 1, 'AccessoryPartition', '0', 'Enable', '附件分表存储'),
+    (3, 1, 'EnablePerformanceMonitor', '0', 'Enable', '启用性能监控'),
+    (4, 1, 'PerformanceMonitorTimeSpan', '60000', 'Enable', '性能监控间隔(毫秒)');
+
+-- the counter of the counter table itself
 UPDATE Sys_DataTableDictTB SET MaxID = (SELECT MAX(DataTableDictID) FROM (SELECT DataTableDictID FROM Sys_DataTableDictTB) AS t)
 WHERE DataTableCode = 'Sys_DataTableDictTB';

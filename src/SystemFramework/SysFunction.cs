@@ -44,6 +44,20 @@ namespace ObreDor.PelviVel.SystemFramework
         }
 
         /// <summary>
+        /// 转换为布尔值："true"/"false" 或非 0 数值，无法转换时返回 false
+        /// </summary>
+        /// <param name="objValue">要转换的值</param>
+        public static bool BoolParse(this object objValue)
+        {
+            bool boolValue;
+            if (objValue is bool)
+                return (bool)objValue;
+            if (objValue != null && bool.TryParse(objValue.ToString().Trim(), out boolValue))
+                return boolValue;
+            return IntParse(objValue) != 0;
+        }
+
+        /// <summary>
         /// 将 CLR 类型名称转换为数据库类型
         /// </summary>
         /// <param name="typeName">CLR 类型名称(Type.Name)</param>

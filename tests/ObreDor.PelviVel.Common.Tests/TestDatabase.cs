@@ -18,25 +18,37 @@ namespace ObreDor.PelviVel.Common.Tests
             }
         }
 
+        private static int lastCodeID = new Random().Next(1000, 1000000) * 100;
+
+        /// <summary>A code ID no other test uses in this run.</summary>
+        public static int NextCodeID()
+        {
+            return System.Threading.Interlocked.Increment(ref lastCodeID);
+        }
+
         public static string Unique(string prefix)
         {
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 12);
         }
 
         /// <summary>A request of an ASP.NET application rooted at the test folder (its Web.config is App.config).</summary>
-        public static IDisposable Request(string query)
+        public static RequestScope Request(string query)
         {
             AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
             AppDomain.CurrentDomain.SetData(".appVPath", "/");
             AppDomain.CurrentDomain.SetData(".appId", "PelviVelTests");
             AppDomain.CurrentDomain.SetData(".hostingVirtualPath", "/");
             AppDomain.CurrentDomain.SetData(".hostingInstallDir", Path.GetDirectoryName(typeof(object).Assembly.Location));
-            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", query), new HttpResponse(new StringWriter()));
-            return new Reset();
+            RequestScope scope = new RequestScope();
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", query), new HttpResponse(scope.Output));
+            return scope;
         }
 
-        private class Reset : IDisposable
+        /// <summary>The current request, with what its response wrote.</summary>
+        public class RequestScope : IDisposable
         {
+            public readonly StringWriter Output = new StringWriter();
+
             public void Dispose() { HttpContext.Current = null; }
         }
     }

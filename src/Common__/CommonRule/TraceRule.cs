@@ -81,7 +81,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
 		public TraceDataSet FillTraceDataSetRule(string searchCondition)
 		{
 			TraceDataSet objDataSet = new TraceDataSet();
-			objDictionary.FillDataTableDataSetRule(objDataSet,searchCondition,"Sys_BugReportVW");
+			objDictionary.FillDataTableDataSetRule(objDataSet,searchCondition,"Sys_TraceVW");
 			return objDataSet;
 		}
 	}

@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using ObreDor.PelviVel.SystemFramework.Helper;
 using ObreDor.PelviVel.SystemFramework;
-using ObreDor.PelviVel.Common.Facade;
 using ObreDor.PelviVel.Common.CommonRule;
 using ObreDor.PelviVel.Common.CommonEntity;
-using ObreDor.PelviVel.Common.CommonUtil;
 using System.Data;
-using ObreDor.PelviVel.SystemFramework.Exceptions;
 
 namespace ObreDor.PelviVel.Common.CommonRule
 {
