@@ -98,7 +98,7 @@ namespace ObreDor.PelviVel.Common.CommonDAL
 						objDictionary.Sort("Sys_ComplexParameterTB","ComplexParameterID","","ComplexParameterTypeCodeID = " + movedRow.ComplexParameterTypeCodeID.ToString()+ " AND ParentComplexParameterID = " + parentIDOfMovedRow.ToString(),transaction);
 					}
 					//原结点无子节点时将原父结点设置为无子结点
-					if(oldChildNodeCount == 1 && targetComplexParameterID !=0)
+					if(oldChildNodeCount == 1 && parentIDOfMovedRow !=0)
 					{
 						string orgSQLString = "UPDATE Sys_ComplexParameterTB SET HasChild = 0 WHERE ComplexParameterID = " + parentIDOfMovedRow;
 						db.ExecuteNonQuery(transaction,CommandType.Text,orgSQLString);

@@ -265,6 +265,48 @@ INSERT INTO Sys_HashParameterTB (HashParameterID, HashParameterTypeCodeID, HashK
     (3, 1, 'EnablePerformanceMonitor', '0', 'Enable', '启用性能监控'),
     (4, 1, 'PerformanceMonitorTimeSpan', '60000', 'Enable', '性能监控间隔(毫秒)');
 
+-- ---------------------------------------------------------------------------------------------
+-- Complex-parameter tree (IDPath "1/5/", NamePath "a/b", SortIndexPath "001/002")
+-- ---------------------------------------------------------------------------------------------
+CREATE TABLE Sys_ComplexParameterTypeTB (
+    ComplexParameterTypeID      INT NOT NULL PRIMARY KEY,
+    StateCode                   VARCHAR(50) NULL,
+    ComplexParameterTypeName    VARCHAR(200) NULL,
+    ComplexParameterTypeCode    VARCHAR(200) NULL,
+    ComplexParameterTypeCodeID  INT NULL,
+    Remark                      VARCHAR(2000) NULL
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE Sys_ComplexParameterTB (
+    ComplexParameterID          INT NOT NULL PRIMARY KEY,
+    ComplexParameterTypeCodeID  INT NULL,
+    ParentComplexParameterID    INT NOT NULL DEFAULT 0,
+    ComplexParameterLevel       INT NOT NULL DEFAULT 1,
+    HasChild                    TINYINT(1) NOT NULL DEFAULT 0,
+    ComplexParameterName        VARCHAR(200) NULL,
+    ComplexParameterCode        VARCHAR(200) NULL,
+    ComplexParameterCodeID      INT NULL,
+    StateCodeID                 INT NULL,
+    SortIndex                   INT NULL,
+    NamePath                    VARCHAR(1000) NULL,
+    IDPath                      VARCHAR(1000) NULL,
+    SortIndexPath               VARCHAR(1000) NULL,
+    Remark                      VARCHAR(2000) NULL,
+    ExtData                     TEXT NULL,
+    INDEX (ParentComplexParameterID),
+    INDEX (IDPath(200))
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE VIEW Sys_ComplexParameterVW AS
+    SELECT c.ComplexParameterID, c.ComplexParameterTypeCodeID, c.ParentComplexParameterID, c.ComplexParameterLevel, c.HasChild,
+           c.ComplexParameterName, c.ComplexParameterCode, c.ComplexParameterCodeID, c.StateCodeID, c.SortIndex,
+           c.NamePath, c.IDPath, c.SortIndexPath, c.Remark, c.ExtData, t.ComplexParameterTypeName, t.ComplexParameterTypeCode
+    FROM Sys_ComplexParameterTB c LEFT JOIN Sys_ComplexParameterTypeTB t ON c.ComplexParameterTypeCodeID = t.ComplexParameterTypeCodeID;
+
+INSERT INTO Sys_DataTableDictTB (DataTableDictID, DataTableName, DataTableCode, MaxID, MaxSortIndexID, Remark) VALUES
+    (12, '复杂参数类型', 'Sys_ComplexParameterTypeTB', 0, 0, ''),
+    (13, '复杂参数', 'Sys_ComplexParameterTB', 0, 0, '');
+
 -- the counter of the counter table itself
 UPDATE Sys_DataTableDictTB SET MaxID = (SELECT MAX(DataTableDictID) FROM (SELECT DataTableDictID FROM Sys_DataTableDictTB) AS t)
 WHERE DataTableCode = 'Sys_DataTableDictTB';

@@ -69,5 +69,16 @@ namespace ObreDor.PelviVel.SystemFramework
             return Enum.TryParse<DbType>(typeName, out objDbType) ? objDbType : DbType.Object;
         }
         #endregion
+
+        #region 文本转换
+        /// <summary>
+        /// 转换为可放入双引号 XML 属性的文本，DBNull 返回 ""
+        /// </summary>
+        /// <param name="objValue">要转换的值</param>
+        public static string XMLNodeParse(object objValue)
+        {
+            return System.Security.SecurityElement.Escape(StringParse(objValue));
+        }
+        #endregion
     }
 }

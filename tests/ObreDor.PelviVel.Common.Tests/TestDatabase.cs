@@ -9,9 +9,22 @@ namespace ObreDor.PelviVel.Common.Tests
     /// <summary>Direct access to the test database, and a request context, for test set-up only.</summary>
     internal static class TestDatabase
     {
+        private static readonly string connectionString;
+
+        /// <summary>
+        /// Reads the settings before any request: once Mono's System.Web is in use, configuration is read
+        /// as a web application's, which a thread outside a request cannot do.
+        /// </summary>
+        static TestDatabase()
+        {
+            connectionString = ConfigurationManager.ConnectionStrings["Default"].ConnectionString;
+            Microsoft.Practices.EnterpriseLibrary.Data.DatabaseFactory.CreateDatabase();
+            Microsoft.Practices.EnterpriseLibrary.Data.DatabaseFactory.CreateDatabase("Default");
+        }
+
         public static object Scalar(string sql)
         {
-            using (MySqlConnection connection = new MySqlConnection(ConfigurationManager.ConnectionStrings["Default"].ConnectionString))
+            using (MySqlConnection connection = new MySqlConnection(connectionString))
             {
                 connection.Open();
                 return new MySqlCommand(sql, connection).ExecuteScalar();

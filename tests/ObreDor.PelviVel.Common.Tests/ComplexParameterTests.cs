@@ -1,0 +1,158 @@
+using System.Data;
+using System.Xml;
+using ObreDor.PelviVel.Common.CommonAppI;
+using ObreDor.PelviVel.Common.CommonEntity;
+using ObreDor.PelviVel.Common.CommonRule;
+using Xunit;
+
+namespace ObreDor.PelviVel.Common.Tests
+{
+    public class ComplexParameterTests
+    {
+        private readonly ComplexParameterTreeRule objTree = new ComplexParameterTreeRule();
+        private readonly int typeCodeID = TestDatabase.NextCodeID();
+
+        private int Insert(int parentID, string name, int stateCodeID = 1)
+        {
+            Assert.True(objTree.InsertComplexParameterRule(typeCodeID, parentID, name, "C", 0, stateCodeID, null, null));
+            return (int)DictionaryAppI.GetScalar("Sys_ComplexParameterTB", "ComplexParameterID",
+                "ComplexParameterTypeCodeID = " + typeCodeID + " AND ComplexParameterName = '" + name.Replace("'", "''") + "'");
+        }
+
+        private ComplexParameterDataSet.Sys_ComplexParameterTBRow Row(int id)
+        {
+            return objTree.FillComplexParameterDataRowRule(id);
+        }
+
+        [Fact]
+        public void Job12_Tree_InsertSetsLevelHasChildAndPaths()
+        {
+            Assert.True(objTree.InsertComplexParameterTypeRule("Enable", "地区", TestDatabase.Unique("CP"), typeCodeID, ""));
+            int a = Insert(0, "A"), b = Insert(0, "B"), a1 = Insert(a, "A1"), a1x = Insert(a1, "A1x");
+
+            ComplexParameterDataSet.Sys_ComplexParameterTBRow row = Row(a1x);
+            Assert.Equal(3, row.ComplexParameterLevel);
+            Assert.Equal(a + "/" + a1 + "/" + a1x + "/", row.IDPath);
+            Assert.Equal("A/A1/A1x", row.NamePath);
+            Assert.Equal("001/001/001", row.SortIndexPath);
+            Assert.Equal("002", Row(b).SortIndexPath);
+            Assert.True(Row(a).HasChild);
+            Assert.False(Row(b).HasChild);
+
+            ComplexParameterDataSet dataSet = new ComplexParameterAppI().FillComplexParameterDataSet("ComplexParameterTypeCodeID = " + typeCodeID);
+            Assert.Equal(new object[] { "A", "A1", "A1x", "B" }, new object[] {
+                dataSet.Sys_ComplexParameterTB[0].ComplexParameterName, dataSet.Sys_ComplexParameterTB[1].ComplexParameterName,
+                dataSet.Sys_ComplexParameterTB[2].ComplexParameterName, dataSet.Sys_ComplexParameterTB[3].ComplexParameterName });
+        }
+
+        [Fact]
+        public void Rename_RewritesTheNamePathOfTheSubtree()
+        {
+            int a = Insert(0, "A"), a1 = Insert(a, "A1"), a1x = Insert(a1, "A1x");
+            Assert.True(objTree.UpdateComplexParameterRule(a1, "Z", "C", 0, 1, "", ""));
+            Assert.Equal("A/Z", Row(a1).NamePath);
+            Assert.Equal("A/Z/A1x", Row(a1x).NamePath);
+            Assert.Equal("A", Row(a).NamePath);
+        }
+
+        [Fact]
+        public void Remove_DeletesTheSubtreeResortsSiblingsAndClearsHasChildOfAnEmptiedParent()
+        {
+            int a = Insert(0, "A"), a1 = Insert(a, "A1"), a2 = Insert(a, "A2"), a3 = Insert(a, "A3");
+            int a1x = Insert(a1, "A1x"), a3x = Insert(a3, "A3x");
+
+            Assert.True(objTree.RemoveComplexParameterRule(a1));
+            Assert.Equal(0, DictionaryAppI.GetDataTableItemCount("ComplexParameterID IN (" + a1 + "," + a1x + ")", "Sys_ComplexParameterTB"));
+            Assert.Equal(1, Row(a2).SortIndex);
+            Assert.Equal(2, Row(a3).SortIndex);
+
+            Assert.True(objTree.RemoveComplexParameterRule(a3x));
+            Assert.False(Row(a3).HasChild);
+        }
+
+        [Fact]
+        public void Copy_PutsACopyOfTheSubtreeUnderTheTarget()
+        {
+            int a = Insert(0, "A"), a1 = Insert(a, "A1"), b = Insert(0, "B");
+            Insert(a1, "A1x");
+
+            Assert.True(objTree.CopyComplexParameterRule(a, b));
+            DataTable copies = DictionaryAppI.GetDataTableDataSet("ComplexParameterTypeCodeID = " + typeCodeID
+                + " AND IDPath LIKE '" + b + "/%' ORDER BY SortIndexPath", "Sys_ComplexParameterTB").Tables[0];
+            Assert.Equal(4, copies.Rows.Count);
+            Assert.Equal("B/A/A1/A1x", copies.Rows[3]["NamePath"]);
+            Assert.Equal(4, copies.Rows[3]["ComplexParameterLevel"]);
+            Assert.True(Row(b).HasChild);
+            Assert.Equal("A/A1", Row(a1).NamePath);
+        }
+
+        [Fact]
+        public void Move_ToAnotherParentAndToTheRoot_KeepsLevelsPathsAndHasChild()
+        {
+            int a = Insert(0, "A"), b = Insert(0, "B"), a1 = Insert(a, "A1"), a1x = Insert(a1, "A1x");
+
+            Assert.True(objTree.MoveComplexParameterRule(a1, b));
+            Assert.False(Row(a).HasChild);
+            Assert.True(Row(b).HasChild);
+            Assert.Equal(b + "/" + a1 + "/" + a1x + "/", Row(a1x).IDPath);
+            Assert.Equal("B/A1/A1x", Row(a1x).NamePath);
+            Assert.Equal(3, Row(a1x).ComplexParameterLevel);
+
+            Assert.True(objTree.MoveComplexParameterRule(a1, 0));
+            Assert.False(Row(b).HasChild);
+            Assert.Equal(0, Row(a1).ParentComplexParameterID);
+            Assert.Equal(1, Row(a1).ComplexParameterLevel);
+            Assert.Equal(a1 + "/" + a1x + "/", Row(a1x).IDPath);
+            Assert.Equal("A1/A1x", Row(a1x).NamePath);
+        }
+
+        [Fact]
+        public void Move_ThatFailsHalfWay_IsRolledBack()
+        {
+            string longName = new string('长', 190);
+            int parent = 0;
+            for (int i = 0; i < 5; i++)
+                parent = Insert(parent, longName.Substring(1) + i);
+            int other = Insert(0, longName);
+
+            Assert.False(objTree.MoveComplexParameterRule(other, parent));   // the NamePath would pass its 1000 characters
+            Assert.Equal(0, Row(other).ParentComplexParameterID);
+            Assert.Equal(1, Row(other).ComplexParameterLevel);
+        }
+
+        [Fact]
+        public void TreeReader_IndentsWithFullWidthSpaces_AndLayerXmlIsWellFormed()
+        {
+            int a = Insert(0, "A");
+            Insert(a, "A1");
+            int b = Insert(0, "B<&\"'>");
+
+            using (IDataReader reader = new ComplexParameterAppI().GetComplexParameterTreeDataReader(0, typeCodeID, false))
+            {
+                Assert.True(reader.Read());
+                Assert.Equal("A", reader["ComplexParameterName"]);
+                Assert.True(reader.Read());
+                Assert.Equal("\u3000A1", reader["ComplexParameterName"]);
+            }
+
+            XmlDocument document = new XmlDocument();
+            document.LoadXml(objTree.GetComplexParameterLayerString(0, true, false, "", "ComplexParameterTypeCodeID = " + typeCodeID));
+            XmlNodeList roots = document.SelectNodes("/Root/Node");
+            Assert.Equal(2, roots.Count);
+            Assert.Equal("A1", roots[0].SelectSingleNode("Node").Attributes["ComplexParameterName"].Value);
+            Assert.Equal("B<&\"'>", roots[1].Attributes["ComplexParameterName"].Value);
+            Assert.Equal(b.ToString(), roots[1].Attributes["ComplexParameterID"].Value);
+        }
+
+        [Fact]
+        public void Job3_Handler_ListsChildrenInSortOrder_FilteredOrNot()
+        {
+            int a = Insert(0, "A"), a1 = Insert(a, "A1"), a2 = Insert(a, "A2", 0), a3 = Insert(a, "A3");
+
+            Assert.Equal("A1," + a1 + ",A2," + a2 + ",A3," + a3,
+                SettingsTests.Handle(new ComplexParameterHandler(), "ParentComplexParameterID=" + a + "&EnableFilter=false"));
+            Assert.Equal("A1," + a1 + ",A3," + a3,
+                SettingsTests.Handle(new ComplexParameterHandler(), "ParentComplexParameterID=" + a + "&EnableFilter=true"));
+        }
+    }
+}
