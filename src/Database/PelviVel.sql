@@ -307,6 +307,130 @@ INSERT INTO Sys_DataTableDictTB (DataTableDictID, DataTableName, DataTableCode, 
     (12, '复杂参数类型', 'Sys_ComplexParameterTypeTB', 0, 0, ''),
     (13, '复杂参数', 'Sys_ComplexParameterTB', 0, 0, '');
 
+-- ---------------------------------------------------------------------------------------------
+-- Attachments: names, versions, stored data; the accessory type gives the folder (AccessoryTypeCode)
+-- ---------------------------------------------------------------------------------------------
+CREATE TABLE Sys_AccessoryTypeTB (
+    AccessoryTypeID         INT NOT NULL PRIMARY KEY,
+    StateCodeID             INT NULL,
+    AccessoryTypeName       VARCHAR(200) NULL,
+    AccessoryTypeCode       VARCHAR(200) NULL,
+    AccessoryTypeCodeID     INT NULL UNIQUE,
+    Remark                  VARCHAR(2000) NULL
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE Sys_AccessoryTB (
+    AccessoryID             INT NOT NULL PRIMARY KEY,
+    AccessoryTypeCodeID     INT NULL,
+    PathFormatCodeID        INT NULL,
+    AccessoryName           VARCHAR(500) NULL,
+    VerCount                INT NULL,
+    SumClickCount           INT NULL
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE Sys_AccessoryVerTB (
+    AccessoryVerID          INT NOT NULL PRIMARY KEY,
+    AccessoryID             INT NULL,
+    AccessoryGUIDFileName   VARCHAR(200) NULL,
+    AccessorySize           BIGINT NULL,
+    Account                 VARCHAR(200) NULL,
+    VerNo                   INT NULL,
+    CreateDateTime          DATETIME NULL,
+    UpdateDateTime          DATETIME NULL,
+    AccessDateTime          DATETIME NULL,
+    AccessModeCodeID        INT NULL,
+    StorageModeCodeID       INT NULL,
+    AccessoryFileName       VARCHAR(500) NULL,
+    ContentType             VARCHAR(200) NULL,
+    DataTypeCodeID          INT NULL,
+    StateCodeID             INT NULL,
+    Remark                  VARCHAR(2000) NULL,
+    ClickCount              INT NULL,
+    ReferenceID             INT NULL,
+    ReferenceCount          INT NULL,
+    AccessoryDataID         INT NULL,
+    INDEX (AccessoryID, VerNo)
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE Sys_AccessoryDataTB (
+    AccessoryDataID         INT NOT NULL PRIMARY KEY,
+    AccessoryData           LONGBLOB NULL,
+    FileExtension           VARCHAR(50) NULL
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE VIEW Sys_AccessoryVW AS
+    SELECT a.AccessoryID, a.AccessoryTypeCodeID, a.PathFormatCodeID, a.AccessoryName, a.VerCount, a.SumClickCount, t.AccessoryTypeCode
+    FROM Sys_AccessoryTB a LEFT JOIN Sys_AccessoryTypeTB t ON a.AccessoryTypeCodeID = t.AccessoryTypeCodeID;
+
+CREATE VIEW Sys_AccessoryVerVW AS
+    SELECT v.AccessoryVerID, v.AccessoryID, v.AccessoryGUIDFileName, v.AccessorySize, v.Account, v.VerNo, v.CreateDateTime,
+           v.UpdateDateTime, v.AccessDateTime, v.AccessModeCodeID, v.StorageModeCodeID, v.AccessoryFileName, v.ContentType,
+           v.DataTypeCodeID, v.StateCodeID, v.Remark, v.ClickCount, v.ReferenceID, v.ReferenceCount, v.AccessoryDataID,
+           a.AccessoryTypeCodeID, a.PathFormatCodeID, t.AccessoryTypeCode
+    FROM Sys_AccessoryVerTB v INNER JOIN Sys_AccessoryTB a ON v.AccessoryID = a.AccessoryID
+         LEFT JOIN Sys_AccessoryTypeTB t ON a.AccessoryTypeCodeID = t.AccessoryTypeCodeID;
+
+DELIMITER //
+
+-- number of attachments that match
+CREATE PROCEDURE Sys_Accessory_GetAccessoryCountPR(IN SearchCondition TEXT, OUT RowCount INT)
+BEGIN
+    SET @sqlString = CONCAT('SELECT COUNT(1) INTO @rowCount FROM Sys_AccessoryVW',
+        IF(IFNULL(SearchCondition, '') = '', '', CONCAT(' WHERE ', SearchCondition)));
+    PREPARE objStatement FROM @sqlString;
+    EXECUTE objStatement;
+    DEALLOCATE PREPARE objStatement;
+    SET RowCount = @rowCount;
+END //
+
+-- one page (CurrentPageIndex 0-based) of the attachments that match, by AccessoryID
+CREATE PROCEDURE Sys_Accessory_GetAccessoryDataTableByPagePR(IN PageSize INT, IN CurrentPageIndex INT, IN DESCFlag TINYINT(1), IN SearchCondition TEXT)
+BEGIN
+    CALL Sys_Dictionary_GreatPagingPR(PageSize, CurrentPageIndex, 'Sys_AccessoryVW', 'AccessoryID', DESCFlag, SearchCondition);
+END //
+
+DELIMITER ;
+
+-- ---------------------------------------------------------------------------------------------
+-- File templates (the file itself is an attachment of type 24)
+-- ---------------------------------------------------------------------------------------------
+CREATE TABLE Sys_FileTemplateTypeTB (
+    FileTemplateTypeID      INT NOT NULL PRIMARY KEY,
+    StateCodeID             INT NULL,
+    FileTemplateTypeName    VARCHAR(200) NULL,
+    FileTemplateTypeCode    VARCHAR(200) NULL,
+    FileTemplateTypeCodeID  INT NULL,
+    Remark                  VARCHAR(2000) NULL
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE Sys_FileTemplateTB (
+    FileTemplateID          INT NOT NULL PRIMARY KEY,
+    StateCodeID             INT NULL,
+    FileTemplateTypeCodeID  INT NULL,
+    FileTemplateCode        VARCHAR(200) NULL,
+    FileTemplateName        VARCHAR(200) NULL,
+    FileTemplateCodeID      INT NULL,
+    ExtData                 TEXT NULL,
+    Remark                  VARCHAR(2000) NULL,
+    FileTemplateAccessoryID INT NULL
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE VIEW Sys_FileTemplateVW AS
+    SELECT f.FileTemplateID, f.StateCodeID, f.FileTemplateTypeCodeID, f.FileTemplateCode, f.FileTemplateName, f.FileTemplateCodeID,
+           f.ExtData, f.Remark, f.FileTemplateAccessoryID, t.FileTemplateTypeName, t.FileTemplateTypeCode
+    FROM Sys_FileTemplateTB f LEFT JOIN Sys_FileTemplateTypeTB t ON f.FileTemplateTypeCodeID = t.FileTemplateTypeCodeID;
+
+INSERT INTO Sys_AccessoryTypeTB (AccessoryTypeID, StateCodeID, AccessoryTypeName, AccessoryTypeCode, AccessoryTypeCodeID, Remark) VALUES
+    (1, 1, '通用附件', 'Common', 1, ''),
+    (24, 1, '文件模板', 'FileTemplate', 24, '');
+
+INSERT INTO Sys_DataTableDictTB (DataTableDictID, DataTableName, DataTableCode, MaxID, MaxSortIndexID, Remark) VALUES
+    (14, '附件', 'Sys_AccessoryTB', 0, 0, ''),
+    (15, '附件版本', 'Sys_AccessoryVerTB', 0, 0, ''),
+    (16, '附件数据', 'Sys_AccessoryDataTB', 0, 0, ''),
+    (17, '文件模板类型', 'Sys_FileTemplateTypeTB', 0, 0, ''),
+    (18, '文件模板', 'Sys_FileTemplateTB', 0, 0, '');
+
 -- the counter of the counter table itself
 UPDATE Sys_DataTableDictTB SET MaxID = (SELECT MAX(DataTableDictID) FROM (SELECT DataTableDictID FROM Sys_DataTableDictTB) AS t)
 WHERE DataTableCode = 'Sys_DataTableDictTB';

@@ -79,6 +79,25 @@ namespace ObreDor.PelviVel.SystemFramework
         {
             return System.Security.SecurityElement.Escape(StringParse(objValue));
         }
+
+        /// <summary>
+        /// 转换为单行、单引号 JavaScript 字符串的内容
+        /// </summary>
+        /// <param name="text">文本</param>
+        public static string TextConvertToJavaScriptScriptCode(string text)
+        {
+            return StringParse(text).Replace("\\", "\\\\").Replace("'", "\\'").Replace("\"", "\\\"")
+                .Replace("\r", "\\r").Replace("\n", "\\n").Replace("</", "<\\/");
+        }
+
+        /// <summary>
+        /// 将消息包装为弹出提示的客户端脚本
+        /// </summary>
+        /// <param name="message">消息</param>
+        public static string FormateScriptMessage(string message)
+        {
+            return "<script type=\"text/javascript\">alert('" + TextConvertToJavaScriptScriptCode(message) + "');</script>";
+        }
         #endregion
     }
 }

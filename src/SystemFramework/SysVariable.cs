@@ -16,5 +16,15 @@ namespace ObreDor.PelviVel.SystemFramework
             get { return HttpContext.Current; }
         }
         #endregion
+
+        #region 应用程序虚拟根路径
+        /// <summary>
+        /// 应用程序虚拟根路径，无结尾 "/"（站点根目录为 ""）
+        /// </summary>
+        public static string ApplicationPath
+        {
+            get { return (HttpRuntime.AppDomainAppVirtualPath ?? "").TrimEnd('/'); }
+        }
+        #endregion
     }
 }

@@ -476,6 +476,16 @@ namespace ObreDor.PelviVel.Common.CommonRule
         /// 新增数据表数据记录
         /// </summary>
         /// <param name="objRow">数据记录</param>
+        /// <param name="dataTableCode">数据表代码</param>
+        public bool InsertDataTableRule(DataRow objRow, string dataTableCode)
+        {
+            return InsertDataTableRule(objRow, dataTableCode, "Default", null);
+        }
+
+        /// <summary>
+        /// 新增数据表数据记录
+        /// </summary>
+        /// <param name="objRow">数据记录</param>
         /// <param name="transaction">事务对象</param>
         public bool InsertDataTableRule(DataRow objRow, IDbTransaction transaction)
         {
@@ -522,6 +532,16 @@ namespace ObreDor.PelviVel.Common.CommonRule
         public bool UpdateDataTableRule(DataRow objRow, string dataTableCode, string connectionStringCode)
         {
             return UpdateDataTableRule(objRow, dataTableCode, connectionStringCode, null);
+        }
+
+        /// <summary>
+        /// 更新数据表数据记录
+        /// </summary>
+        /// <param name="objRow">数据记录</param>
+        /// <param name="dataTableCode">数据表代码</param>
+        public bool UpdateDataTableRule(DataRow objRow, string dataTableCode)
+        {
+            return UpdateDataTableRule(objRow, dataTableCode, "Default", null);
         }
 
         /// <summary>

@@ -169,11 +169,7 @@ namespace ObreDor.PelviVel.Common.Tests
 
         internal static string Handle(IHttpHandler handler, string query)
         {
-            using (TestDatabase.RequestScope scope = TestDatabase.Request(query))
-            {
-                handler.ProcessRequest(HttpContext.Current);
-                return scope.Output.ToString();
-            }
+            return TestDatabase.Handle(handler, query).Text;
         }
 
         [Fact]

@@ -14,6 +14,8 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
         private const string Operand = Literal + @"|@?\w+(?:\s*\((?:[^()]|\([^()]*\))*\))?";
         private static readonly Regex objTop = new Regex(@"^\s*select\s+top\s+(\d+)\s+", RegexOptions.IgnoreCase);
         private static readonly Regex objLiteral = new Regex("(" + Literal + ")");
+        private static readonly Regex objContains = new Regex(@"\bCONTAINS\s*\(\s*(\w+)\s*,\s*(" + Literal + @")\s*\)", RegexOptions.IgnoreCase);
+        private static readonly Regex objContainsTerm = new Regex("\"([^\"]*)\"|\\b(and|or)\\b", RegexOptions.IgnoreCase);
         private static readonly Regex objConcat = new Regex(@"(" + Operand + @")\s*\+\s*(" + Operand + ")", RegexOptions.IgnoreCase);
 
         /// <summary>The MariaDB form of a SQL Server statement.</summary>
@@ -24,6 +26,20 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
             Match objMatch = objTop.Match(sql);
             if (objMatch.Success)
                 sql = "SELECT " + sql.Substring(objMatch.Length) + " LIMIT " + objMatch.Groups[1].Value;
+
+            // full-text CONTAINS(column, '"w1" and "w2"'): every (or any) word occurs in the stored data
+            sql = objContains.Replace(sql, delegate(Match m)
+            {
+                string column = m.Groups[1].Value, condition = "";
+                string terms = m.Groups[2].Value.Substring(1, m.Groups[2].Value.Length - 2).Replace("''", "'");
+                foreach (Match term in objContainsTerm.Matches(terms))
+                {
+                    condition += term.Groups[1].Success
+                        ? "INSTR(" + column + ", '" + term.Groups[1].Value.Replace("'", "''") + "') > 0"
+                        : " " + term.Groups[2].Value.ToUpperInvariant() + " ";
+                }
+                return "(" + condition + ")";
+            });
 
             // function names, outside string literals
             string[] parts = objLiteral.Split(sql);

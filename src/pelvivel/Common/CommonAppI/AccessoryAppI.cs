@@ -6,7 +6,6 @@ using System.Web;
 using ObreDor.PelviVel.Common.CommonRule;
 using ObreDor.PelviVel.Common.CommonEntity;
 using ObreDor.PelviVel.SystemFramework;
-using ObreDor.PelviVel.SystemFramework.SystemRule;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
 namespace ObreDor.PelviVel.Common.CommonAppI

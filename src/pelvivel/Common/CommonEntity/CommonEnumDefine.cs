@@ -36,6 +36,16 @@ namespace ObreDor.PelviVel.Common
 	}
     #endregion 附件访问方式枚举[AccessModeCode]
 
+    #region 附件数据类型枚举[DataTypeCode]
+    /// <summary>
+    /// 附件数据类型枚举
+    /// </summary>
+    public enum DataTypeCode
+    {
+        FILE
+    }
+    #endregion 附件数据类型枚举[DataTypeCode]
+
     #region Sql操作枚举[SqlActionCode]
     /// <summary>
     /// Sql操作枚举
