@@ -5,17 +5,24 @@ using System.IO;
 namespace ObreDor.PelviVel.SystemFramework
 {
     /// <summary>
-    /// 应用程序配置：附件与缓存目录，读自配置文件 appSettings（相对路径以应用程序目录为根，无结尾分隔符）
+    /// 应用程序配置：附件与缓存目录，启动时读自配置文件 appSettings（相对路径以应用程序目录为根，无结尾分隔符）
     /// </summary>
     public static class ApplicationConfiguration
     {
+        private static readonly string physicalCachePath = GetPath("PhysicalCachePath");
+        private static readonly string physicalStoragePath = GetPath("PhysicalStoragePath");
+        private static readonly string virtualCachePathMap = GetPath("VirtualCachePathMap");
+        private static readonly string virtualStoragePathMap = GetPath("VirtualStoragePathMap");
+        private static readonly string virtualCachePath = ConfigurationManager.AppSettings["VirtualCachePath"].TrimEnd('/');
+        private static readonly string virtualStoragePath = ConfigurationManager.AppSettings["VirtualStoragePath"].TrimEnd('/');
+
         #region 物理目录（不对 Web 公开，经下载处理程序访问）
         /// <summary>
         /// 物理缓存目录
         /// </summary>
         public static string PhysicalCachePath
         {
-            get { return GetPath("PhysicalCachePath"); }
+            get { return physicalCachePath; }
         }
 
         /// <summary>
@@ -23,7 +30,7 @@ namespace ObreDor.PelviVel.SystemFramework
         /// </summary>
         public static string PhysicalStoragePath
         {
-            get { return GetPath("PhysicalStoragePath"); }
+            get { return physicalStoragePath; }
         }
         #endregion
 
@@ -33,7 +40,7 @@ namespace ObreDor.PelviVel.SystemFramework
         /// </summary>
         public static string VirtualCachePathMap
         {
-            get { return GetPath("VirtualCachePathMap"); }
+            get { return virtualCachePathMap; }
         }
 
         /// <summary>
@@ -41,7 +48,7 @@ namespace ObreDor.PelviVel.SystemFramework
         /// </summary>
         public static string VirtualStoragePathMap
         {
-            get { return GetPath("VirtualStoragePathMap"); }
+            get { return virtualStoragePathMap; }
         }
 
         /// <summary>
@@ -49,7 +56,7 @@ namespace ObreDor.PelviVel.SystemFramework
         /// </summary>
         public static string VirtualCachePath
         {
-            get { return ConfigurationManager.AppSettings["VirtualCachePath"].TrimEnd('/'); }
+            get { return virtualCachePath; }
         }
 
         /// <summary>
@@ -57,7 +64,7 @@ namespace ObreDor.PelviVel.SystemFramework
         /// </summary>
         public static string VirtualStoragePath
         {
-            get { return ConfigurationManager.AppSettings["VirtualStoragePath"].TrimEnd('/'); }
+            get { return virtualStoragePath; }
         }
         #endregion
 

@@ -9,6 +9,11 @@ namespace ObreDor.PelviVel.Common.Tests
 {
     public class ComplexParameterTests
     {
+        public ComplexParameterTests()
+        {
+            TestDatabase.Initialize();
+        }
+
         private readonly ComplexParameterTreeRule objTree = new ComplexParameterTreeRule();
         private readonly int typeCodeID = TestDatabase.NextCodeID();
 

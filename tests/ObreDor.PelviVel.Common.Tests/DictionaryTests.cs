@@ -9,6 +9,11 @@ namespace ObreDor.PelviVel.Common.Tests
 {
     public class DictionaryTests
     {
+        public DictionaryTests()
+        {
+            TestDatabase.Initialize();
+        }
+
         private static DictionaryDataSet.Sys_DataFieldDictTBRow NewField(int tableDictID, string name)
         {
             DictionaryDataSet.Sys_DataFieldDictTBRow row = new DictionaryDataSet().Sys_DataFieldDictTB.NewSys_DataFieldDictTBRow();

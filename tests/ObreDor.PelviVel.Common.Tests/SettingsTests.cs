@@ -13,6 +13,11 @@ namespace ObreDor.PelviVel.Common.Tests
     /// <summary>Hash parameters, parameters, data templates, queues and the trace log.</summary>
     public class SettingsTests
     {
+        public SettingsTests()
+        {
+            TestDatabase.Initialize();
+        }
+
         private readonly HashParameterRule objHash = new HashParameterRule();
         private readonly ParameterRule objParameter = new ParameterRule();
         private readonly DataTemplateRule objTemplate = new DataTemplateRule();

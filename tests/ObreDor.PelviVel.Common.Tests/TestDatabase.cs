@@ -24,13 +24,17 @@ namespace ObreDor.PelviVel.Common.Tests
             connectionString = ConfigurationManager.ConnectionStrings["Default"].ConnectionString;
             Microsoft.Practices.EnterpriseLibrary.Data.DatabaseFactory.CreateDatabase();
             Microsoft.Practices.EnterpriseLibrary.Data.DatabaseFactory.CreateDatabase("Default");
-            foreach (string key in ConfigurationManager.AppSettings.AllKeys)
-                ConfigurationManager.AppSettings.Get(key);
+            ObreDor.PelviVel.SystemFramework.ApplicationConfiguration.VirtualCachePath.ToString();
             AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
             AppDomain.CurrentDomain.SetData(".appVPath", "/");
             AppDomain.CurrentDomain.SetData(".appId", "PelviVelTests");
             AppDomain.CurrentDomain.SetData(".hostingVirtualPath", "/");
             AppDomain.CurrentDomain.SetData(".hostingInstallDir", Path.GetDirectoryName(typeof(object).Assembly.Location));
+        }
+
+        /// <summary>Called by every test class before its tests touch System.Web.</summary>
+        public static void Initialize()
+        {
         }
 
         public static object Scalar(string sql)
@@ -65,9 +69,19 @@ namespace ObreDor.PelviVel.Common.Tests
             TestWorkerRequest request = new TestWorkerRequest(query, multipartBody, "multipart/form-data; boundary=" + Boundary);
             using (RequestScope scope = new RequestScope(request))
             {
-                handler.ProcessRequest(scope.Context);
+                // as the ASP.NET pipeline does: Response.End ends the handler
+                typeof(HttpContext).GetMethod("BeginTimeoutPossible", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(scope.Context, null);
+                try
+                {
+                    handler.ProcessRequest(scope.Context);
+                }
+                catch (System.Threading.ThreadAbortException)
+                {
+                    System.Threading.Thread.ResetAbort();
+                }
                 scope.Context.Response.Flush();
-                request.Text = Encoding.GetEncoding("GB2312").GetString(request.Body.ToArray());
+                request.Text = scope.Context.Response.ContentEncoding.GetString(request.Body.ToArray());
             }
             return request;
         }
