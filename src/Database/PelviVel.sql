@@ -431,6 +431,69 @@ INSERT INTO Sys_DataTableDictTB (DataTableDictID, DataTableName, DataTableCode, 
     (17, '文件模板类型', 'Sys_FileTemplateTypeTB', 0, 0, ''),
     (18, '文件模板', 'Sys_FileTemplateTB', 0, 0, '');
 
+-- ---------------------------------------------------------------------------------------------
+-- Rich text (SuperText): the entry, its text, and the type table that names its type
+-- ---------------------------------------------------------------------------------------------
+CREATE TABLE Sys_SuperTextTypeTB (
+    SuperTextTypeID         INT NOT NULL PRIMARY KEY,
+    StateCodeID             INT NULL,
+    SuperTextTypeName       VARCHAR(200) NULL,
+    SuperTextTypeCode       VARCHAR(200) NULL,
+    SuperTextTypeCodeID     INT NULL UNIQUE,
+    Remark                  VARCHAR(2000) NULL
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE Sys_SuperTextTB (
+    SuperTextID             INT NOT NULL PRIMARY KEY,
+    SuperTextTypeCodeID     INT NULL,
+    ContentClassCodeID      INT NULL,
+    TextTitle               VARCHAR(500) NULL,
+    KeyWord                 VARCHAR(500) NULL,
+    Summary                 VARCHAR(2000) NULL,
+    CreatorAccount          VARCHAR(200) NULL,
+    CreatorUserID           INT NULL,
+    CreatorUserName         VARCHAR(200) NULL,
+    InstitutionID           INT NULL,
+    InstitutionName         VARCHAR(200) NULL,
+    ApproveAccount          VARCHAR(200) NULL,
+    ApproveUserID           INT NULL,
+    ApproveUserName         VARCHAR(200) NULL,
+    CreateDateTime          DATETIME NULL,
+    UpdateDateTime          DATETIME NULL,
+    AccessoryID             INT NULL,
+    StateCodeID             INT NULL,
+    ContentPage             INT NULL,
+    ContentPageSize         INT NULL,
+    ContentPageCount        INT NULL,
+    SortIndex               INT NULL,
+    ExtData                 TEXT NULL,
+    Remark                  VARCHAR(2000) NULL
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE Sys_SuperTextDataTB (
+    SuperTextDataID         INT NOT NULL PRIMARY KEY,
+    SuperTextID             INT NULL,
+    TextData                LONGTEXT NULL
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE VIEW Sys_SuperTextVW AS
+    SELECT s.SuperTextID, t.SuperTextTypeName, s.TextTitle, s.KeyWord, s.Summary, s.CreateDateTime, s.UpdateDateTime, s.Remark,
+           s.SuperTextTypeCodeID, s.SortIndex, s.ContentClassCodeID, s.AccessoryID, s.StateCodeID, s.ExtData, s.CreatorAccount,
+           s.CreatorUserID, s.CreatorUserName, s.ApproveAccount, s.ApproveUserID, s.ApproveUserName, s.ContentPage,
+           s.ContentPageSize, s.ContentPageCount, s.InstitutionID, s.InstitutionName
+    FROM Sys_SuperTextTB s LEFT JOIN Sys_SuperTextTypeTB t ON s.SuperTextTypeCodeID = t.SuperTextTypeCodeID;
+
+CREATE VIEW Sys_SuperTextDataVW AS
+    SELECT d.SuperTextID, s.AccessoryID, d.TextData
+    FROM Sys_SuperTextDataTB d INNER JOIN Sys_SuperTextTB s ON d.SuperTextID = s.SuperTextID;
+
+INSERT INTO Sys_SuperTextTypeTB (SuperTextTypeID, StateCodeID, SuperTextTypeName, SuperTextTypeCode, SuperTextTypeCodeID, Remark) VALUES
+    (1, 1, '新闻', 'News', 1, '');
+
+INSERT INTO Sys_DataTableDictTB (DataTableDictID, DataTableName, DataTableCode, MaxID, MaxSortIndexID, Remark) VALUES
+    (19, '超文本', 'Sys_SuperTextTB', 0, 0, ''),
+    (20, '超文本数据', 'Sys_SuperTextDataTB', 0, 0, '');
+
 -- the counter of the counter table itself
 UPDATE Sys_DataTableDictTB SET MaxID = (SELECT MAX(DataTableDictID) FROM (SELECT DataTableDictID FROM Sys_DataTableDictTB) AS t)
 WHERE DataTableCode = 'Sys_DataTableDictTB';

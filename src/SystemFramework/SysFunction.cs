@@ -1,5 +1,10 @@
 using System;
 using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
 
 namespace ObreDor.PelviVel.SystemFramework
 {
@@ -97,6 +102,80 @@ namespace ObreDor.PelviVel.SystemFramework
         public static string FormateScriptMessage(string message)
         {
             return "<script type=\"text/javascript\">alert('" + TextConvertToJavaScriptScriptCode(message) + "');</script>";
+        }
+
+        private static readonly string[,] ubbTags = {
+            { @"\[(b|i|u|s|sub|sup)\](.*?)\[/\1\]", "<$1>$2</$1>" },
+            { @"\[url\](.*?)\[/url\]", "<a href=\"$1\" target=\"_blank\">$1</a>" },
+            { @"\[url=([^\]]+)\](.*?)\[/url\]", "<a href=\"$1\" target=\"_blank\">$2</a>" },
+            { @"\[email\](.*?)\[/email\]", "<a href=\"mailto:$1\">$1</a>" },
+            { @"\[img\](.*?)\[/img\]", "<img src=\"$1\" border=\"0\">" },
+            { @"\[color=([^\]]+)\](.*?)\[/color\]", "<font color=\"$1\">$2</font>" },
+            { @"\[size=([^\]]+)\](.*?)\[/size\]", "<font size=\"$1\">$2</font>" },
+            { @"\[align=([^\]]+)\](.*?)\[/align\]", "<div align=\"$1\">$2</div>" },
+            { @"\[quote\](.*?)\[/quote\]", "<blockquote>$1</blockquote>" },
+            { @"\r?\n", "<br>" }
+        };
+
+        /// <summary>
+        /// 将 UBB 代码转换为 HTML（HTML 保持不变，换行转换为 &lt;br&gt;）
+        /// </summary>
+        /// <param name="text">UBB 文本</param>
+        public static string UBBToHTML(string text)
+        {
+            string html = StringParse(text);
+            for (int i = 0; i < ubbTags.GetLength(0); i++)
+            {
+                html = Regex.Replace(html, ubbTags[i, 0], ubbTags[i, 1], RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            }
+            return html;
+        }
+
+        /// <summary>
+        /// 将文本绘制为逐行的图片（防复制），返回指向这些图片的 &lt;img&gt; 标记
+        /// </summary>
+        /// <param name="text">文本（以换行分段）</param>
+        /// <param name="imageDirectory">图片保存目录</param>
+        /// <param name="imageUrl">图片目录的 URL（以 "/" 结尾）</param>
+        /// <param name="fontSize">字号(像素)</param>
+        /// <param name="imageWidth">图片宽度(像素)</param>
+        /// <param name="lineHeight">行高(像素)</param>
+        public static string EncryptText(string text, string imageDirectory, string imageUrl, int fontSize, int imageWidth, int lineHeight)
+        {
+            Directory.CreateDirectory(imageDirectory);
+            StringBuilder markup = new StringBuilder();
+            int imageIndex = 0;
+            using (Font font = new Font(FontFamily.GenericSansSerif, fontSize, GraphicsUnit.Pixel))
+            using (Bitmap measureImage = new Bitmap(1, 1))
+            using (Graphics measure = Graphics.FromImage(measureImage))
+            {
+                foreach (string paragraph in StringParse(text).Replace("\r\n", "\n").Split('\n'))
+                {
+                    string rest = paragraph;
+                    do
+                    {
+                        int length = rest.Length;
+                        while (length > 1 && measure.MeasureString(rest.Substring(0, length), font).Width > imageWidth)
+                            length--;
+                        using (Bitmap image = new Bitmap(imageWidth, lineHeight))
+                        using (Graphics graphics = Graphics.FromImage(image))
+                        {
+                            graphics.Clear(Color.White);
+                            graphics.DrawString(rest.Substring(0, length), font, Brushes.Black, 0, (lineHeight - fontSize) / 2);
+                            using (FileStream file = File.Create(Path.Combine(imageDirectory, imageIndex + ".png")))
+                            {
+                                image.Save(file, ImageFormat.Png);
+                            }
+                        }
+                        markup.Append("<img src=\"").Append(imageUrl).Append(imageIndex).Append(".png\" width=\"").Append(imageWidth)
+                            .Append("\" height=\"").Append(lineHeight).Append("\" border=\"0\"><br>");
+                        imageIndex++;
+                        rest = rest.Substring(length);
+                    }
+                    while (rest.Length > 0);
+                }
+            }
+            return markup.ToString();
         }
         #endregion
     }
