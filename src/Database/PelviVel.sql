@@ -494,6 +494,36 @@ INSERT INTO Sys_DataTableDictTB (DataTableDictID, DataTableName, DataTableCode, 
     (19, '超文本', 'Sys_SuperTextTB', 0, 0, ''),
     (20, '超文本数据', 'Sys_SuperTextDataTB', 0, 0, '');
 
+-- ---------------------------------------------------------------------------------------------
+-- Performance-counter monitoring: the counters registered, and their samples
+-- ---------------------------------------------------------------------------------------------
+CREATE TABLE Sys_PerformanceTB (
+    PerformanceID           INT NOT NULL PRIMARY KEY,
+    MachineName             VARCHAR(200) NULL,
+    CategoryName            VARCHAR(200) NULL,
+    Counter                 VARCHAR(200) NULL,
+    Instance                VARCHAR(200) NULL,
+    IsEnableMonitor         TINYINT(1) NULL,
+    ExtData                 TEXT NULL,
+    Remark                  VARCHAR(2000) NULL
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE Sys_PerformanceMonitorTB (
+    PerformanceMonitorID    INT NOT NULL PRIMARY KEY,
+    PerformanceID           INT NULL,
+    MonitorValue            FLOAT NULL,
+    CreateYear              INT NULL,
+    CreateMonth             INT NULL,
+    CreateDay               INT NULL,
+    CreateHour              INT NULL,
+    CreateMinute            INT NULL,
+    INDEX (PerformanceID)
+) DEFAULT CHARSET = utf8mb4;
+
+INSERT INTO Sys_DataTableDictTB (DataTableDictID, DataTableName, DataTableCode, MaxID, MaxSortIndexID, Remark) VALUES
+    (21, '性能计数器', 'Sys_PerformanceTB', 0, 0, ''),
+    (22, '性能监控数据', 'Sys_PerformanceMonitorTB', 0, 0, '');
+
 -- the counter of the counter table itself
 UPDATE Sys_DataTableDictTB SET MaxID = (SELECT MAX(DataTableDictID) FROM (SELECT DataTableDictID FROM Sys_DataTableDictTB) AS t)
 WHERE DataTableCode = 'Sys_DataTableDictTB';

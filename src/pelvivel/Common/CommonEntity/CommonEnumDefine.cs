@@ -46,6 +46,17 @@ namespace ObreDor.PelviVel.Common
     }
     #endregion 附件数据类型枚举[DataTypeCode]
 
+    #region 监控状态枚举[MonitorStateCode]
+    /// <summary>
+    /// 监控状态枚举
+    /// </summary>
+    public enum MonitorStateCode
+    {
+        Stop,
+        Running
+    }
+    #endregion 监控状态枚举[MonitorStateCode]
+
     #region Sql操作枚举[SqlActionCode]
     /// <summary>
     /// Sql操作枚举
