@@ -27,19 +27,19 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
     public static class DatabaseFactory
     {
         private static readonly Dictionary<string, Database> databases = new Dictionary<string, Database>();
+        private static string defaultDatabase;
 
         /// <summary>The configured default database.</summary>
         public static Database CreateDatabase()
         {
-            lock (databases)
+            if (defaultDatabase == null)
             {
-                if (databases.ContainsKey(""))
-                    return databases[""];
+                DatabaseSettings settings = (DatabaseSettings)ConfigurationManager.GetSection("dataConfiguration");
+                if (settings == null)
+                    throw new ConfigurationErrorsException("The dataConfiguration section with defaultDatabase is missing.");
+                defaultDatabase = settings.DefaultDatabase;
             }
-            DatabaseSettings settings = (DatabaseSettings)ConfigurationManager.GetSection("dataConfiguration");
-            if (settings == null)
-                throw new ConfigurationErrorsException("The dataConfiguration section with defaultDatabase is missing.");
-            return Remember("", CreateDatabase(settings.DefaultDatabase));
+            return CreateDatabase(defaultDatabase);
         }
 
         /// <summary>The database of the named connection string.</summary>
@@ -47,22 +47,17 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
         {
             lock (databases)
             {
-                if (databases.ContainsKey(name))
-                    return databases[name];
+                Database objDatabase;
+                if (!databases.TryGetValue(name, out objDatabase))
+                {
+                    ConnectionStringSettings settings = ConfigurationManager.ConnectionStrings[name];
+                    if (settings == null)
+                        throw new ConfigurationErrorsException("No connection string named '" + name + "'.");
+                    objDatabase = new Database(settings.ConnectionString, DbProviderFactories.GetFactory(settings.ProviderName));
+                    databases.Add(name, objDatabase);
+                }
+                return objDatabase;
             }
-            ConnectionStringSettings settings = ConfigurationManager.ConnectionStrings[name];
-            if (settings == null)
-                throw new ConfigurationErrorsException("No connection string named '" + name + "'.");
-            return Remember(name, new Database(settings.ConnectionString, DbProviderFactories.GetFactory(settings.ProviderName)));
-        }
-
-        private static Database Remember(string name, Database objDatabase)
-        {
-            lock (databases)
-            {
-                databases[name] = objDatabase;
-            }
-            return objDatabase;
         }
     }
 }
