@@ -49,6 +49,21 @@ namespace ObreDor.PelviVel.Common.Tests
         }
 
         [Fact]
+        public void IniCache_WritesTheCacheFilesOfAType()
+        {
+            int typeCodeID = TestDatabase.NextCodeID();
+            TestDatabase.Scalar("INSERT INTO Sys_AccessoryTypeTB VALUES (" + typeCodeID + ", 1, '缓存', 'T" + typeCodeID + "', " + typeCodeID + ", '')");
+            int id = objAppI.InsertAccessory(typeCodeID, AccessModeCode.PhysicalAccess, StorageModeCode.DataBase, 1, "缓存", "cache.txt", "text/plain",
+                Data("warm"), DataTypeCode.FILE, "tester", "", 0);
+            string file = objAppI.GetAccessoryFullFileName("AccessoryID = " + id + " AND VerNo = 0");
+            File.Delete(file);
+
+            Assert.Contains("cache.txt", objAppI.IniCache(typeCodeID, AccessModeCode.PhysicalAccess));
+            Assert.Equal("warm", File.ReadAllText(file));
+            Assert.Contains("[已跳过]", objAppI.IniCache(typeCodeID, AccessModeCode.PhysicalAccess));
+        }
+
+        [Fact]
         public void DiskStorage_KeepsTheFileWhereTheFullFileNameSays_AndRemovingTheVersionRemovesIt()
         {
             int id = Insert(StorageModeCode.Directory, AccessModeCode.PhysicalAccess, "on disk");

@@ -31,6 +31,7 @@ namespace ObreDor.PelviVel.Common.Tests
         [Fact]
         public void Job5_GenericTableAccess_InsertFillUpdateReadRemove()
         {
+            Assert.True(DictionaryAppI.TestConnection());
             DictionaryDataSet.Sys_DataFieldDictTBRow row = NewField(900001, TestDatabase.Unique("F"));
             Assert.True(DictionaryAppI.InsertDataTable(row));
 
