@@ -155,9 +155,9 @@ namespace ObreDor.PelviVel.Common.Tests
             int a = Insert(0, "A"), a1 = Insert(a, "A1"), a2 = Insert(a, "A2", 0), a3 = Insert(a, "A3");
 
             Assert.Equal("A1," + a1 + ",A2," + a2 + ",A3," + a3,
-                SettingsTests.Handle(new ComplexParameterHandler(), "ParentComplexParameterID=" + a + "&EnableFilter=false"));
+                TestDatabase.Handle(new ComplexParameterHandler(), "ParentComplexParameterID=" + a + "&EnableFilter=false").Text);
             Assert.Equal("A1," + a1 + ",A3," + a3,
-                SettingsTests.Handle(new ComplexParameterHandler(), "ParentComplexParameterID=" + a + "&EnableFilter=true"));
+                TestDatabase.Handle(new ComplexParameterHandler(), "ParentComplexParameterID=" + a + "&EnableFilter=true").Text);
         }
     }
 }

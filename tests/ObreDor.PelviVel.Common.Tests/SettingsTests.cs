@@ -1,8 +1,5 @@
 using System;
-using System.Collections;
 using System.Data;
-using System.IO;
-using System.Web;
 using ObreDor.PelviVel.Common.CommonAppI;
 using ObreDor.PelviVel.Common.CommonEntity;
 using ObreDor.PelviVel.Common.CommonRule;
@@ -168,13 +165,8 @@ namespace ObreDor.PelviVel.Common.Tests
             int typeCodeID = TestDatabase.NextCodeID();
             new DataTemplateAppI().InsertDataTemplate(typeCodeID, "甲", "模板<b>内容</b>");
 
-            Assert.Equal("模板<b>内容</b>", Handle(new DataTemplateHandler(), "TemplateTypeCodeID=" + typeCodeID + "&TemplateCodeID=0"));
-            Assert.Equal("", Handle(new DataTemplateHandler(), "TemplateTypeCodeID=" + typeCodeID + "&TemplateCodeID=7"));
-        }
-
-        internal static string Handle(IHttpHandler handler, string query)
-        {
-            return TestDatabase.Handle(handler, query).Text;
+            Assert.Equal("模板<b>内容</b>", TestDatabase.Handle(new DataTemplateHandler(), "TemplateTypeCodeID=" + typeCodeID + "&TemplateCodeID=0").Text);
+            Assert.Equal("", TestDatabase.Handle(new DataTemplateHandler(), "TemplateTypeCodeID=" + typeCodeID + "&TemplateCodeID=7").Text);
         }
 
         [Fact]

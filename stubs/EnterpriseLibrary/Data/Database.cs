@@ -128,8 +128,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
             DbCommand command = CreateTranslatedCommand(commandType, commandText);
             using (DbConnection objConnection = Open(command))
             {
-                object objValue = command.ExecuteScalar();
-                return objValue is long ? SqlDialect.ToInt32(objValue) : objValue;
+                return SqlDialect.ToInt32(command.ExecuteScalar());
             }
         }
 
