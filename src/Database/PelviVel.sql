@@ -1,6 +1,8 @@
 -- ObreDor.PelviVel.Common database schema (MariaDB dialect).
 -- Loaded by scripts/setup-db.sh into the database named in the "Default" connection string.
 SET NAMES utf8mb4;
+-- SQL Server keeps a backslash in a string literal as it is; the procedures keep the mode they are created in
+SET sql_mode = CONCAT(@@sql_mode, ',NO_BACKSLASH_ESCAPES');
 
 -- ---------------------------------------------------------------------------------------------
 -- Data dictionary; Sys_DataTableDictTB is also the ID-counter table (MaxID, MaxSortIndexID)
@@ -234,8 +236,8 @@ CREATE TABLE Sys_TraceTB (
     Description             VARCHAR(2000) NULL,
     DataGuid                CHAR(36) NULL,
     TextData                LONGTEXT NULL,
-    StartDateTime           DATETIME NULL,
-    FinishDateTime          DATETIME NULL,
+    StartDateTime           DATETIME(3) NULL,
+    FinishDateTime          DATETIME(3) NULL,
     ExtData                 TEXT NULL,
     Remark                  VARCHAR(2000) NULL
 ) DEFAULT CHARSET = utf8mb4;
@@ -335,9 +337,9 @@ CREATE TABLE Sys_AccessoryVerTB (
     AccessorySize           BIGINT NULL,
     Account                 VARCHAR(200) NULL,
     VerNo                   INT NULL,
-    CreateDateTime          DATETIME NULL,
-    UpdateDateTime          DATETIME NULL,
-    AccessDateTime          DATETIME NULL,
+    CreateDateTime          DATETIME(3) NULL,
+    UpdateDateTime          DATETIME(3) NULL,
+    AccessDateTime          DATETIME(3) NULL,
     AccessModeCodeID        INT NULL,
     StorageModeCodeID       INT NULL,
     AccessoryFileName       VARCHAR(500) NULL,
@@ -458,8 +460,8 @@ CREATE TABLE Sys_SuperTextTB (
     ApproveAccount          VARCHAR(200) NULL,
     ApproveUserID           INT NULL,
     ApproveUserName         VARCHAR(200) NULL,
-    CreateDateTime          DATETIME NULL,
-    UpdateDateTime          DATETIME NULL,
+    CreateDateTime          DATETIME(3) NULL,
+    UpdateDateTime          DATETIME(3) NULL,
     AccessoryID             INT NULL,
     StateCodeID             INT NULL,
     ContentPage             INT NULL,
@@ -511,7 +513,7 @@ CREATE TABLE Sys_PerformanceTB (
 CREATE TABLE Sys_PerformanceMonitorTB (
     PerformanceMonitorID    INT NOT NULL PRIMARY KEY,
     PerformanceID           INT NULL,
-    MonitorValue            FLOAT NULL,
+    MonitorValue            DOUBLE NULL,
     CreateYear              INT NULL,
     CreateMonth             INT NULL,
     CreateDay               INT NULL,

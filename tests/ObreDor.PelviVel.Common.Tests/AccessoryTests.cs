@@ -162,7 +162,7 @@ namespace ObreDor.PelviVel.Common.Tests
                 Assert.False(reader.Read());
             }
 
-            using (IDataReader reader = objRule.GetAccessoryDataIDDataReaderByFullIndexRule(word + " " + other))
+            using (IDataReader reader = objRule.GetAccessoryDataIDDataReaderByFullIndexRule(word.ToUpperInvariant() + " " + other))
             {
                 Assert.True(reader.Read());
                 Assert.Equal(DictionaryAppI.GetScalar("Sys_AccessoryVerTB", "AccessoryDataID", "AccessoryID = " + firstID), reader["AccessoryDataID"]);
@@ -191,6 +191,16 @@ namespace ObreDor.PelviVel.Common.Tests
             TestDatabase.Handle(new AccessoryUploadHandler(), "", TestDatabase.Multipart(new[] { fields[2], "RemoveFiles=one.txt" }));
             Assert.Equal("two.txt", DictionaryAppI.GetScalarStr("Sys_AccessoryVerTB", "AccessoryFileName", "AccessoryID = " + id));
             Assert.Equal("second file", Encoding.UTF8.GetString(objAppI.GetAccessoryBytes("AccessoryID = " + id + " AND VerNo = 1")));
+        }
+
+        [Fact]
+        public void A20MBFileStoredInTheDatabase_IsDownloadedByteForByte()
+        {
+            byte[] data = new byte[20 << 20];
+            new Random(7).NextBytes(data);
+            int id = objAppI.InsertAccessory(1, AccessModeCode.PhysicalAccess, StorageModeCode.DataBase, 1, "大文件", "big.bin", "application/octet-stream",
+                new MemoryStream(data), DataTypeCode.FILE, "tester", "", 0);
+            Assert.Equal(data, TestDatabase.Handle(new AccessoryHandler(), "AccessoryID=" + id + "&VerNo=0").Body.ToArray());
         }
 
         [Fact]

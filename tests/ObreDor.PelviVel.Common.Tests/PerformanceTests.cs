@@ -91,6 +91,9 @@ namespace ObreDor.PelviVel.Common.Tests
                 Assert.Equal(3.0, Convert.ToDouble(reader["MonitorValue"]));
             }
 
+            Assert.True(objPerformance.InsertMonitorResultRule(id, 2.52346655E+10f));
+            Assert.Equal(2.52346655E+10f, Convert.ToSingle(DictionaryAppI.GetScalar("Sys_PerformanceMonitorTB", "MonitorValue", "PerformanceID = " + id + " AND MonitorValue > 4")));
+
             Assert.True(objPerformance.ClearPerformanceCounterDataRule(id));
             Assert.Equal(0, Samples(id));
             objPerformance.RemovePerformanceCounterRule(id.ToString());

@@ -53,6 +53,28 @@ namespace ObreDor.PelviVel.Common.Tests
         }
 
         [Fact]
+        public void QuotesPlusAndBackslashes_AreStoredFoundAndReadVerbatim()
+        {
+            int codeID = TestDatabase.NextCodeID();
+            string code = TestDatabase.Unique("H");
+            objHash.InsertHashParameterTypeRule("路径", code, codeID, "Enable", null);
+            Assert.True(objHash.InsertHashParameterRule(codeID, "Enable", @"路径\默认", @"C:\it's\", null));
+            Assert.Equal(@"C:\it's\", HashParameterAppI.GetValue(code, @"路径\默认"));
+            foreach (string value in new[] { "alert('你好，' + name);", @"D:\PelviVel\附件\new", @"C:\临时\" })
+            {
+                Assert.True(HashParameterAppI.SetValue(code, @"路径\默认", value));
+                Assert.Equal(value, HashParameterAppI.GetValue(code, @"路径\默认", false));
+            }
+            Assert.True(DictionaryAppI.UpdateScalar("Sys_HashParameterTB", "Remark", "HashParameterTypeCodeID = " + codeID, "他说'你好' + '再见'"));
+            Assert.Equal("他说'你好' + '再见'", DictionaryAppI.GetScalar("Sys_HashParameterTB", "Remark", "HashParameterTypeCodeID = " + codeID));
+
+            int typeCodeID = TestDatabase.NextCodeID();
+            objParameter.InsertParameterTypeRule("Enable", "地区", TestDatabase.Unique("P"), typeCodeID, "");
+            ParameterAppI.InsertParameter(typeCodeID, "Enable", "香港", 1, @"HK\SAR", "");
+            Assert.Equal("香港", ParameterAppI.FillParameterDataRow(@"ParameterCode = 'HK\SAR'").ParameterName);
+        }
+
+        [Fact]
         public void HashValue_StaysCachedUntilSetValueEvictsIt()
         {
             int codeID = TestDatabase.NextCodeID();
@@ -210,15 +232,16 @@ namespace ObreDor.PelviVel.Common.Tests
         public void Job14_Trace_WrittenReadBackRemovedCleared()
         {
             Guid dataGuid = Guid.NewGuid();
-            DateTime start = new DateTime(2026, 12, 1, 8, 0, 0);
-            Assert.True(TraceAppI.Write(3, "登录", "用户登录", dataGuid, "text", start, start.AddSeconds(5), null, null));
+            DateTime start = new DateTime(2026, 12, 1, 8, 0, 0, 250);
+            Assert.True(TraceAppI.Write(3, "登录", "用户登录", dataGuid, "text", start, start.AddMilliseconds(480), null, null));
 
             TraceDataSet dataSet = new TraceRule().FillTraceDataSetRule("DataGuid = '" + dataGuid + "'");
             Assert.Single(dataSet.Sys_TraceVW.Rows);
             TraceDataSet.Sys_TraceVWRow row = (TraceDataSet.Sys_TraceVWRow)dataSet.Sys_TraceVW.Rows[0];
             Assert.Equal("登录", row.TraceAction);
             Assert.Equal(dataGuid, row.DataGuid);
-            Assert.Equal(start.AddSeconds(5), new TraceRule().FillTraceDataRowRule(row.TraceID).FinishDateTime);
+            Assert.Equal(start, row.StartDateTime);
+            Assert.Equal(start.AddMilliseconds(480), new TraceRule().FillTraceDataRowRule(row.TraceID).FinishDateTime);
 
             Assert.True(new TraceRule().RemoveTraceRule(row.TraceID.ToString()));
             Assert.Empty(new TraceRule().FillTraceDataSetRule("DataGuid = '" + dataGuid + "'").Sys_TraceVW.Rows);

@@ -16,7 +16,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
         private static readonly Regex objLiteral = new Regex("(" + Literal + ")");
         private static readonly Regex objContains = new Regex(@"\bCONTAINS\s*\(\s*(\w+)\s*,\s*(" + Literal + @")\s*\)", RegexOptions.IgnoreCase);
         private static readonly Regex objContainsTerm = new Regex("\"([^\"]*)\"|\\b(and|or)\\b", RegexOptions.IgnoreCase);
-        private static readonly Regex objConcat = new Regex(@"(" + Operand + @")\s*\+\s*(" + Operand + ")", RegexOptions.IgnoreCase);
+        private static readonly Regex objConcat = new Regex(@"(" + Operand + @")\s*\+\s*(" + Operand + ")|" + Literal, RegexOptions.IgnoreCase);
 
         /// <summary>The MariaDB form of a SQL Server statement.</summary>
         public static string Translate(string sql)
@@ -27,7 +27,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
             if (objMatch.Success)
                 sql = "SELECT " + sql.Substring(objMatch.Length) + " LIMIT " + objMatch.Groups[1].Value;
 
-            // full-text CONTAINS(column, '"w1" and "w2"'): every (or any) word occurs in the stored data
+            // full-text CONTAINS(column, '"w1" and "w2"'): every (or any) word occurs in the stored data, in any case
             sql = objContains.Replace(sql, delegate(Match m)
             {
                 string column = m.Groups[1].Value, condition = "";
@@ -35,7 +35,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
                 foreach (Match term in objContainsTerm.Matches(terms))
                 {
                     condition += term.Groups[1].Success
-                        ? "INSTR(" + column + ", '" + term.Groups[1].Value.Replace("'", "''") + "') > 0"
+                        ? "INSTR(CONVERT(" + column + " USING utf8mb4), '" + term.Groups[1].Value.Replace("'", "''") + "') > 0"
                         : " " + term.Groups[2].Value.ToUpperInvariant() + " ";
                 }
                 return "(" + condition + ")";
@@ -52,9 +52,12 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
             }
             sql = string.Concat(parts);
 
-            // string + : a sum with a string literal or a REPEAT(...) on either side is a concatenation
+            // string + : a sum with a string literal or a REPEAT(...) on either side is a concatenation; a literal
+            // that is no operand is matched whole, so that a + inside it stays as written
             return objConcat.Replace(sql, delegate(Match m)
             {
+                if (!m.Groups[1].Success)
+                    return m.Value;
                 string left = m.Groups[1].Value, right = m.Groups[2].Value;
                 return IsString(left) || IsString(right) ? "CONCAT(" + left + ", " + right + ")" : m.Value;
             });
