@@ -111,6 +111,19 @@ BEGIN
     EXECUTE objStatement;
     SET ReturnValue = ROW_COUNT();
     DEALLOCATE PREPARE objStatement;
+
+    -- a tree (IDPath, SortIndexPath): the last segment of each renumbered row's SortIndexPath becomes its new
+    -- SortIndex, and its descendants (by IDPath) take the new prefix
+    IF (SELECT COUNT(*) FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = DataTableCode
+        AND COLUMN_NAME IN ('IDPath', 'SortIndexPath')) = 2 THEN
+        SET @sqlString = CONCAT('UPDATE ', DataTableCode, ' d JOIN (SELECT IDPath, SortIndexPath, SortIndex FROM ', DataTableCode,
+            IF(IFNULL(SearchCondition, '') = '', '', CONCAT(' WHERE ', SearchCondition)), ') r ON d.IDPath LIKE CONCAT(r.IDPath, ''%'')',
+            ' SET d.SortIndexPath = CONCAT(LEFT(r.SortIndexPath, CHAR_LENGTH(r.SortIndexPath) - 3), LPAD(r.SortIndex, 3, ''0''),',
+            ' SUBSTRING(d.SortIndexPath, CHAR_LENGTH(r.SortIndexPath) + 1))');
+        PREPARE objStatement FROM @sqlString;
+        EXECUTE objStatement;
+        DEALLOCATE PREPARE objStatement;
+    END IF;
 END //
 
 DELIMITER ;

@@ -29,6 +29,13 @@ namespace ObreDor.PelviVel.Common.Tests
             return objTree.FillComplexParameterDataRowRule(id);
         }
 
+        /// <summary>Each node as NamePath:SortIndexPath, in the tree's order.</summary>
+        private string Tree()
+        {
+            return DictionaryAppI.GetScalarStr("Sys_ComplexParameterTB", "CONCAT(NamePath, ':', SortIndexPath)",
+                "ComplexParameterTypeCodeID = " + typeCodeID + " ORDER BY SortIndexPath");
+        }
+
         [Fact]
         public void Job12_Tree_InsertSetsLevelHasChildAndPaths()
         {
@@ -70,6 +77,8 @@ namespace ObreDor.PelviVel.Common.Tests
             Assert.Equal(0, DictionaryAppI.GetDataTableItemCount("ComplexParameterID IN (" + a1 + "," + a1x + ")", "Sys_ComplexParameterTB"));
             Assert.Equal(1, Row(a2).SortIndex);
             Assert.Equal(2, Row(a3).SortIndex);
+            Insert(a, "A4");
+            Assert.Equal("A:001,A/A2:001/001,A/A3:001/002,A/A3/A3x:001/002/001,A/A4:001/003", Tree());
 
             Assert.True(objTree.RemoveComplexParameterRule(a3x));
             Assert.False(Row(a3).HasChild);
@@ -112,6 +121,20 @@ namespace ObreDor.PelviVel.Common.Tests
         }
 
         [Fact]
+        public void Move_RenumbersTheSortIndexPathsUnderTheOldParentTheNewParentAndTheRoot()
+        {
+            int a = Insert(0, "A"), b = Insert(0, "B"), a1 = Insert(a, "A1");
+            Insert(a1, "A1x");
+            Insert(a, "A2");
+            Insert(b, "B1");
+
+            Assert.True(objTree.MoveComplexParameterRule(a1, b));
+            Assert.Equal("A:001,A/A2:001/001,B:002,B/A1:002/001,B/A1/A1x:002/001/001,B/B1:002/002", Tree());
+            Assert.True(objTree.MoveComplexParameterRule(a1, 0));
+            Assert.Equal("A:001,A/A2:001/001,A1:002,A1/A1x:002/001,B:003,B/B1:003/001", Tree());
+        }
+
+        [Fact]
         public void Move_ThatFailsHalfWay_IsRolledBack()
         {
             string longName = new string('长', 190);
@@ -128,8 +151,9 @@ namespace ObreDor.PelviVel.Common.Tests
         [Fact]
         public void TreeReader_IndentsWithFullWidthSpaces_AndLayerXmlIsWellFormed()
         {
-            int a = Insert(0, "A");
-            Insert(a, "A1");
+            int a = Insert(0, "A"), a1 = Insert(a, "A1"), a1x = Insert(a1, "A1x");
+            Insert(a1x, "A1xx");
+            Insert(a1, "A1y");
             int b = Insert(0, "B<&\"'>");
 
             using (IDataReader reader = new ComplexParameterAppI().GetComplexParameterTreeDataReader(0, typeCodeID, false))
@@ -147,6 +171,9 @@ namespace ObreDor.PelviVel.Common.Tests
             Assert.Equal("A1", roots[0].SelectSingleNode("Node").Attributes["ComplexParameterName"].Value);
             Assert.Equal("B<&\"'>", roots[1].Attributes["ComplexParameterName"].Value);
             Assert.Equal(b.ToString(), roots[1].Attributes["ComplexParameterID"].Value);
+
+            Assert.Equal("<Root><Node ComplexParameterName=\"A1\"><Node ComplexParameterName=\"A1x\"><Node ComplexParameterName=\"A1xx\"></Node></Node>"
+                + "<Node ComplexParameterName=\"A1y\"></Node></Node></Root>", objTree.GetComplexParameterLayerString(a1, false, false, "ComplexParameterName", ""));
         }
 
         [Fact]

@@ -452,11 +452,13 @@ namespace ObreDor.PelviVel.Common.CommonRule
             StringBuilder tempBuilder = new StringBuilder("<Root>"); 
             
             int tempLevel = 0; int currentLevel = 0;
+            // 父节点以上的层数：父节点按第一层输出
+            int baseLevel = (parentComplexParameterID == 0) ? 0 : SysFunction.IntParse(objDictionary.GetScalarRule("Sys_ComplexParameterTB", "ComplexParameterLevel", "ComplexParameterID = " + parentComplexParameterID)) - 1;
             using (IDataReader reader = objDictionary.GetDataTableDataReaderRule(-1, sqlCommandText, "Sys_ComplexParameterVW"))
             {
                 while (reader.Read())
                 {
-                    currentLevel = (int)reader["ComplexParameterLevel"];
+                    currentLevel = (int)reader["ComplexParameterLevel"] - baseLevel;
                     if (currentLevel - tempLevel == 1) { tempBuilder.Append("<Node"); }
                     else if ((currentLevel - tempLevel) <= 0)
                     {
