@@ -123,11 +123,16 @@ namespace ObreDor.PelviVel.SystemFramework
         /// <param name="text">UBB 文本</param>
         public static string UBBToHTML(string text)
         {
-            string html = StringParse(text);
-            for (int i = 0; i < ubbTags.GetLength(0); i++)
+            // 重复转换直到没有变化，以展开嵌套的标记
+            string html = StringParse(text), previous;
+            do
             {
-                html = Regex.Replace(html, ubbTags[i, 0], ubbTags[i, 1], RegexOptions.IgnoreCase | RegexOptions.Singleline);
-            }
+                previous = html;
+                for (int i = 0; i < ubbTags.GetLength(0); i++)
+                {
+                    html = Regex.Replace(html, ubbTags[i, 0], ubbTags[i, 1], RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                }
+            } while (html != previous);
             return html;
         }
 

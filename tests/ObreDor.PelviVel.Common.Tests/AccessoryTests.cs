@@ -121,6 +121,13 @@ namespace ObreDor.PelviVel.Common.Tests
 
             Assert.Equal(2, DictionaryAppI.GetScalar("Sys_AccessoryVerTB", "ClickCount", "AccessoryID = " + virtualID));
             Assert.Equal(2, DictionaryAppI.GetScalar("Sys_AccessoryTB", "SumClickCount", "AccessoryID = " + virtualID));
+
+            using (TestDatabase.Request(""))
+            {
+                Assert.EndsWith(".txt", objAppI.GetAccessoryURL(virtualID, 0, "", false, true));
+                Assert.True(objRule.UpdateAccessoryVerRule(virtualID, 0, "a.md", "text/markdown", Data("# md"), 0, "tester", ""));
+                Assert.EndsWith(".md", objAppI.GetAccessoryURL(virtualID, 0, "", false, true));
+            }
         }
 
         [Fact]
@@ -130,6 +137,9 @@ namespace ObreDor.PelviVel.Common.Tests
             int copy = objAppI.CopyAccessory(seed);
             Assert.NotEqual(0, copy);
             Assert.Equal("seed data", Encoding.UTF8.GetString(objAppI.GetAccessoryBytes("AccessoryID = " + copy + " AND VerNo = 0")));
+            int diskCopy = objAppI.CopyAccessory(Insert(StorageModeCode.Directory, AccessModeCode.PhysicalAccess, "disk seed"));
+            Assert.NotEqual(0, diskCopy);
+            Assert.Equal("disk seed", File.ReadAllText(objAppI.GetAccessoryFullFileName("AccessoryID = " + diskCopy + " AND VerNo = 0")));
 
             int snapshot = objAppI.SnapShotAccessory(seed);
             Assert.NotEqual(0, snapshot);

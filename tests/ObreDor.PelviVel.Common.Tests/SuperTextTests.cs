@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using ObreDor.PelviVel.Common.CommonAppI;
 using ObreDor.PelviVel.SystemFramework;
@@ -37,6 +38,12 @@ namespace ObreDor.PelviVel.Common.Tests
             Assert.Equal("<Script Src=\"/VirtualCache/SuperTextData/" + (id / 1000 * 1000) + "/" + id + ".txt\"></Script>", objAppI.GetSuperTextDataCache(id));
             Assert.Equal("document.write(' 第一行<br><b>粗体<\\/b> it\\'s \\\"quoted\\\" ');", File.ReadAllText(CacheFile(id)));
             Assert.Equal("新闻", objAppI.FillSuperTextDataSet("SuperTextID = " + id).Sys_SuperTextVW[0].SuperTextTypeName);
+        }
+
+        [Fact]
+        public void Show_ExpandsNestedUBB()
+        {
+            Assert.Equal("<b><i>元宵节</i></b>", objAppI.ShowSuperTextData(Insert("嵌套", "[b][i]元宵节[/i][/b]")));
         }
 
         [Fact]
@@ -106,6 +113,23 @@ namespace ObreDor.PelviVel.Common.Tests
             Assert.Contains("2.png", script);
             Assert.True(objAppI.RemoveSuperText(id.ToString(), true));
             Assert.False(Directory.Exists(folder));
+        }
+
+        [Fact]
+        public void ImageMode_DrawsChineseGlyphs_NotMissingGlyphBoxes()
+        {
+            int id = Insert("图片", "一");
+            objAppI.GetSuperTextDataCache(id, false, true);
+            string folder = Path.Combine(ApplicationConfiguration.VirtualCachePathMap, "SuperTextDataAccessory", (id / 1000 * 1000).ToString(), id.ToString());
+
+            int inkedRows = 0;
+            using (Bitmap image = new Bitmap(Path.Combine(folder, "0.png")))
+            {
+                for (int y = 0; y < image.Height; y++)
+                    for (int x = 0; x < image.Width; x++)
+                        if (image.GetPixel(x, y).GetBrightness() < 0.5f) { inkedRows++; break; }
+            }
+            Assert.InRange(inkedRows, 1, 4);   // "一" is one horizontal stroke; a missing-glyph box fills the line's height
         }
     }
 }

@@ -772,6 +772,10 @@ namespace ObreDor.PelviVel.Common.CommonRule
                 }
             }
 
+            //清除该版本的URL缓存
+            if (SysVariable.CurrentContext != null)
+                SysVariable.CurrentContext.Cache.Remove("AccessoryURL:" + objAccessoryVerRow.AccessoryID + ":" + objAccessoryVerRow.VerNo);
+
             Array.Clear(accessoryData, 0, accessoryData.Length);
             if (objStream != null)
                 objStream.Close();
@@ -1893,7 +1897,8 @@ namespace ObreDor.PelviVel.Common.CommonRule
                 //得到物理文件名
                 string fileName = GetAccessoryFullFileNameRule(objDataRow.StorageModeCodeID, objDataRow.AccessModeCodeID, objDataRow.AccessoryTypeCode, pathFormatValue, objDataRow.AccessoryGUIDFileName, objDataRow.AccessoryFileName);
                 //下载附件，如果本地缓存失效则从数据库中读取到缓存
-                FileCacheRule(fileName, objDataRow.AccessoryDataID, int.Parse(objDataRow.AccessorySize.ToString()));
+                if (!objDataRow.IsAccessoryDataIDNull())
+                    FileCacheRule(fileName, objDataRow.AccessoryDataID, int.Parse(objDataRow.AccessorySize.ToString()));
                 //得到附件文件流
                 Stream objStream = null;
                 try
