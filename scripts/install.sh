@@ -5,7 +5,7 @@ set -euo pipefail
 missing=()
 command -v mono >/dev/null && command -v xsd >/dev/null || missing+=(mono-complete)
 command -v mysqld >/dev/null || [ -x /usr/sbin/mariadbd ] || missing+=(mariadb-server)
-dpkg -s fonts-wqy-microhei >/dev/null 2>&1 || missing+=(fonts-wqy-microhei)   # Chinese glyphs in EncryptText's images
+[ -f /usr/share/fonts/truetype/wqy/wqy-microhei.ttc ] || missing+=(fonts-wqy-microhei)   # Chinese glyphs in EncryptText's images
 if [ "${1:-}" = "web" ]; then
   command -v fastcgi-mono-server4 >/dev/null || missing+=(mono-fastcgi-server4)
   command -v nginx >/dev/null || missing+=(nginx-light)

@@ -4,6 +4,7 @@
 # behind nginx on 127.0.0.1:8080. Debian's xsp4 crashes on this Mono, so it is not used.
 set -euo pipefail
 cd "$(dirname "$0")/.."
+export LC_ALL=C.UTF-8   # Mono's Encoding.Default, which the code writes its cached scripts in, follows the locale
 root=$(pwd)/web
 scripts/install.sh web
 scripts/setup-db.sh
@@ -15,7 +16,8 @@ MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$root" /socket=tcp:12
   >web/App_Data/fastcgi.log 2>&1 </dev/null &
 sed "s#__WEBROOT__#$root#" web/nginx.conf >/etc/nginx/conf.d/pelvivel.conf
 nginx -t -q && { nginx -s reload 2>/dev/null || nginx; }
-for i in $(seq 30); do curl -s -o /dev/null http://127.0.0.1:8080/Handler/DataTemplateHandler.ashx && break; sleep 1; done
+# until a handler answers 200 (nginx answers 502 while fastcgi-mono-server4 starts)
+for i in $(seq 60); do curl -sf -o /dev/null http://127.0.0.1:8080/Handler/DataTemplateHandler.ashx && break; sleep 1; done
 
 base=http://127.0.0.1:8080
 echo "PelviVel web application at $base:"

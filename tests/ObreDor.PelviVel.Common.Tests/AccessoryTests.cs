@@ -113,9 +113,9 @@ namespace ObreDor.PelviVel.Common.Tests
             string guidName = (string)DictionaryAppI.GetScalar("Sys_AccessoryVerTB", "AccessoryGUIDFileName", "AccessoryID = " + virtualID);
             string originalGuid = Path.GetFileNameWithoutExtension((string)DictionaryAppI.GetScalar("Sys_AccessoryVerTB", "AccessoryGUIDFileName", "AccessoryID = " + originalID));
 
-            Assert.Equal("/VirtualCache/Common/" + day + "/" + guidName, objAppI.GetAccessoryURL(virtualID, 0, "", true, false));
+            Assert.Equal("/Cache/Common/" + day + "/" + guidName, objAppI.GetAccessoryURL(virtualID, 0, "", true, false));
             Assert.Equal("virtual", File.ReadAllText(Path.Combine(ApplicationConfiguration.VirtualCachePathMap, "Common", day, guidName)));
-            Assert.Equal("/VirtualStorage/Common/" + day + "/" + originalGuid + "/a.txt", objAppI.GetAccessoryURL(originalID, 0, "", false, false));
+            Assert.Equal("/Storage/Common/" + day + "/" + originalGuid + "/a.txt", objAppI.GetAccessoryURL(originalID, 0, "", false, false));
             Assert.Equal("/Handler/DownLoadAccessory.aspx?AccessoryVerID=" + VerID(virtualID, 0), objAppI.GetAccessoryURL(virtualID, 0, "", true, false, true));
             Assert.Equal("none", objAppI.GetAccessoryURL(virtualID, 9, "none", false, false));
 

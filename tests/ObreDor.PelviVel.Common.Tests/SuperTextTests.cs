@@ -35,7 +35,7 @@ namespace ObreDor.PelviVel.Common.Tests
 
             Assert.Equal("第一行\r\n[b]粗体[/b] it's \"quoted\"", objAppI.GetSuperTextData(id));
             Assert.Equal("第一行<br><b>粗体</b> it's \"quoted\"", objAppI.ShowSuperTextData(id));
-            Assert.Equal("<Script Src=\"/VirtualCache/SuperTextData/" + (id / 1000 * 1000) + "/" + id + ".txt\"></Script>", objAppI.GetSuperTextDataCache(id));
+            Assert.Equal("<Script Src=\"/Cache/SuperTextData/" + (id / 1000 * 1000) + "/" + id + ".txt\"></Script>", objAppI.GetSuperTextDataCache(id));
             Assert.Equal("document.write(' 第一行<br><b>粗体<\\/b> it\\'s \\\"quoted\\\" ');", File.ReadAllText(CacheFile(id)));
             Assert.Equal("新闻", objAppI.FillSuperTextDataSet("SuperTextID = " + id).Sys_SuperTextVW[0].SuperTextTypeName);
         }
@@ -44,6 +44,16 @@ namespace ObreDor.PelviVel.Common.Tests
         public void Show_ExpandsNestedUBB()
         {
             Assert.Equal("<b><i>元宵节</i></b>", objAppI.ShowSuperTextData(Insert("嵌套", "[b][i]元宵节[/i][/b]")));
+        }
+
+        [Fact]
+        public void Show_PointsAnAppRelativeAttachmentLinkAtTheServedURL()
+        {
+            AccessoryAppI accessory = new AccessoryAppI();
+            int accessoryID = accessory.InsertAccessory(1, AccessModeCode.VirtualAccess, StorageModeCode.DataBase, 1, "图", "x.png", "image/png",
+                new MemoryStream(new byte[] { 137, 80 }), DataTypeCode.FILE, "tester", "", 0);
+            string url = accessory.GetAccessoryURL(accessoryID, 0, "", false, false);
+            Assert.Equal("<img src=\"" + url + "\">", objAppI.ShowSuperTextData(Insert("链接", "<img src=\"" + url.Substring(1) + "\">")));
         }
 
         [Fact]
@@ -108,7 +118,7 @@ namespace ObreDor.PelviVel.Common.Tests
             string script = File.ReadAllText(objAppI.GetSuperTextDataCache(id, false, true));
             string folder = Path.Combine(ApplicationConfiguration.VirtualCachePathMap, "SuperTextDataAccessory", (id / 1000 * 1000).ToString(), id.ToString());
 
-            Assert.StartsWith("document.write(' <img src=\\\"/VirtualCache/SuperTextDataAccessory/" + (id / 1000 * 1000) + "/" + id + "/0.png\\\"", script);
+            Assert.StartsWith("document.write(' <img src=\\\"/Cache/SuperTextDataAccessory/" + (id / 1000 * 1000) + "/" + id + "/0.png\\\"", script);
             Assert.True(Directory.GetFiles(folder, "*.png").Length >= 3);
             Assert.Contains("2.png", script);
             Assert.True(objAppI.RemoveSuperText(id.ToString(), true));
