@@ -27,6 +27,11 @@ namespace ObreDor.PelviVel.Common.Tests
             return Path.Combine(ApplicationConfiguration.VirtualCachePathMap, "SuperTextData", (superTextID / 1000 * 1000).ToString(), superTextID + ".txt");
         }
 
+        private static string ImageFolder(int superTextID)
+        {
+            return Path.Combine(ApplicationConfiguration.VirtualCachePathMap, "SuperTextDataAccessory", (superTextID / 1000 * 1000).ToString(), superTextID.ToString());
+        }
+
         [Fact]
         public void Job9_Insert_ThenRawShownAndCachedScript()
         {
@@ -116,7 +121,7 @@ namespace ObreDor.PelviVel.Common.Tests
         {
             int id = Insert("图片", "line one\r\nline two, long enough to wrap onto a second image of the fixed width");
             string script = File.ReadAllText(objAppI.GetSuperTextDataCache(id, false, true));
-            string folder = Path.Combine(ApplicationConfiguration.VirtualCachePathMap, "SuperTextDataAccessory", (id / 1000 * 1000).ToString(), id.ToString());
+            string folder = ImageFolder(id);
 
             Assert.StartsWith("document.write(' <img src=\\\"/Cache/SuperTextDataAccessory/" + (id / 1000 * 1000) + "/" + id + "/0.png\\\"", script);
             Assert.True(Directory.GetFiles(folder, "*.png").Length >= 3);
@@ -130,7 +135,7 @@ namespace ObreDor.PelviVel.Common.Tests
         {
             int id = Insert("图片", "一");
             objAppI.GetSuperTextDataCache(id, false, true);
-            string folder = Path.Combine(ApplicationConfiguration.VirtualCachePathMap, "SuperTextDataAccessory", (id / 1000 * 1000).ToString(), id.ToString());
+            string folder = ImageFolder(id);
 
             int inkedRows = 0;
             using (Bitmap image = new Bitmap(Path.Combine(folder, "0.png")))
