@@ -532,6 +532,16 @@ namespace ObreDor.PelviVel.Common.CommonRule
             string strSearchString = "";
             int intSearchResult;
 
+            // 任一系统变量类型已存在则不导入任何数据
+            foreach (HashParameterDataSet.Sys_HashParameterTypeTBRow objRow in objDs.Sys_HashParameterTypeTB.Rows)
+            {
+                strSearchString = "HashParameterTypeCode='" + EscapeSqlValue(objRow.HashParameterTypeCode) + "'" + "  OR HashParameterTypeCodeID=" + objRow.HashParameterTypeCodeID;
+                if (SysFunction.IntParse(objDictionary.GetScalarRule("Sys_HashParameterTypeTB", "HashParameterTypeID", strSearchString)) != 0)
+                {
+                    return -1;//已经有相同的记录(系统变量类型)
+                }
+            }
+
             // 系统变量类型
             foreach (HashParameterDataSet.Sys_HashParameterTypeTBRow objRow in objDs.Sys_HashParameterTypeTB.Rows)
             {

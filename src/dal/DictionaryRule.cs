@@ -24,7 +24,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
         /// 将逗号分隔的主键ID字符串规整为整数列表,格式不正确时返回null
         /// </summary>
         /// <param name="rowIDString">主键ID字符串</param>
-        private static string BuildIDListString(string rowIDString)
+        internal static string BuildIDListString(string rowIDString)
         {
             if (rowIDString == null)
                 return null;
@@ -244,6 +244,17 @@ namespace ObreDor.PelviVel.Common.CommonRule
             bool flag = true;
             string searchCondition = "";
             int existDataTableDictID;
+
+            // 任一数据表代码已存在则不导入任何数据
+            foreach (DictionaryDataSet.Sys_DataTableDictTBRow rowTable
+                in objDataSet.Sys_DataTableDictTB.Rows)
+            {
+                searchCondition = "DataTableCode='" + rowTable.DataTableCode.Replace("'", "''") + "'";
+                if (SysFunction.IntParse(GetScalarRule("Sys_DataTableDictTB", "DataTableDictID", searchCondition)) != 0)
+                {
+                    return -1;
+                }
+            }
 
             foreach (DictionaryDataSet.Sys_DataTableDictTBRow rowTable
                 in objDataSet.Sys_DataTableDictTB.Rows)
@@ -1338,7 +1349,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
                 return GetDataTableItemCountRule(searchCondition, dataTableCode, connectionStringCode);
             }
 
-            string key = "DataTableItemCount:" + dataTableCode + ":" + searchCondition;
+            string key = "DataTableItemCount:" + dataTableCode + ":" + searchCondition + ":" + connectionStringCode;
             int intReturn = 0;
 
             if (SysVariable.CurrentContext.Cache[key] != null)
@@ -1421,6 +1432,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
             catch (Exception exc)
             {
                 ExceptionHelper.Handle(exc);
+                return false;
             }
             if (objDictionary.ReCalculateMaxID(rowIDString) != 0)
             {

@@ -67,11 +67,18 @@ namespace ObreDor.PelviVel.Common.Tests
             int tableID = (int)DictionaryAppI.GetScalar("Sys_DataTableDictTB", "DataTableDictID", "DataTableCode = '" + code + "'");
             Assert.True(rule.InsertDataFieldDictRule(tableID, "名称", "Name", "VARCHAR", 50, true, "字段"));
 
+            string laterCode = TestDatabase.Unique("Sys_T");
+            Assert.True(DictionaryAppI.InsertDataTableDict("其后", laterCode, 0, 0, ""));
+            int laterTableID = (int)DictionaryAppI.GetScalar("Sys_DataTableDictTB", "DataTableDictID", "DataTableCode = '" + laterCode + "'");
+
             string xml = rule.ExportDataTableRule(tableID.ToString());
+            string xmlWithLaterTable = rule.ExportDataTableRule(tableID + "," + laterTableID);
             Assert.Equal(-1, rule.ImportDataTableRule(xml));
             Assert.Equal(-2, rule.ImportDataTableRule("<DictionaryDataSet><Sys_DataTableDictTB>"));
 
             Assert.True(rule.RemoveDataTableDictRule(tableID.ToString()));
+            Assert.Equal(-1, rule.ImportDataTableRule(xmlWithLaterTable));
+            Assert.Equal(0, DictionaryAppI.GetDataTableItemCount("DataTableCode = '" + code + "'", "Sys_DataTableDictTB"));
             Assert.Equal(1, rule.ImportDataTableRule(xml));
             int newID = (int)DictionaryAppI.GetScalar("Sys_DataTableDictTB", "DataTableDictID", "DataTableCode = '" + code + "'");
             Assert.NotEqual(tableID, newID);

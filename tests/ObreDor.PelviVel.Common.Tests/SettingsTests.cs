@@ -25,14 +25,20 @@ namespace ObreDor.PelviVel.Common.Tests
             return Convert.ToInt32(DictionaryAppI.GetScalar(table, field, condition));
         }
 
-        /// <summary>Export, then: -1 while the code exists, -2 for bad XML, and after removal a round trip under new IDs.</summary>
-        private static void AssertRoundTrip(Func<string> export, Func<string, int> import, Action remove, Func<int> currentID)
+        /// <summary>
+        /// Export, then: -1 while the code exists, -2 for bad XML, after removal -1 and nothing imported from a file whose later
+        /// type still exists, and a round trip under new IDs.
+        /// </summary>
+        private static void AssertRoundTrip(Func<string> export, Func<string> exportWithLaterType, Func<string, int> import, Action remove, Func<int> currentID)
         {
             int oldID = currentID();
             string xml = export();
+            string xmlWithLaterType = exportWithLaterType();
             Assert.Equal(-1, import(xml));
             Assert.Equal(-2, import("<NotClosed>"));
             remove();
+            Assert.Equal(0, currentID());
+            Assert.Equal(-1, import(xmlWithLaterType));
             Assert.Equal(0, currentID());
             Assert.Equal(1, import(xml));
             Assert.NotEqual(0, currentID());
@@ -96,8 +102,11 @@ namespace ObreDor.PelviVel.Common.Tests
             int codeID = TestDatabase.NextCodeID();
             objHash.InsertHashParameterTypeRule("导出", TestDatabase.Unique("H"), codeID, "Enable", null);
             objHash.InsertHashParameterRule(codeID, "Enable", "Key", "exported", null);
+            int laterCodeID = TestDatabase.NextCodeID();
+            objHash.InsertHashParameterTypeRule("其后", TestDatabase.Unique("H"), laterCodeID, "Enable", null);
             string condition = "HashParameterTypeCodeID = " + codeID;
-            AssertRoundTrip(() => objHash.ExportHashParameterRule(codeID.ToString()), objHash.ImportHashParameterRule,
+            AssertRoundTrip(() => objHash.ExportHashParameterRule(codeID.ToString()), () => objHash.ExportHashParameterRule(codeID + "," + laterCodeID),
+                objHash.ImportHashParameterRule,
                 () =>
                 {
                     objHash.RemoveHashParameterTypeRule(ID("Sys_HashParameterTypeTB", "HashParameterTypeID", condition).ToString());
@@ -134,8 +143,11 @@ namespace ObreDor.PelviVel.Common.Tests
             int codeID = TestDatabase.NextCodeID();
             objParameter.InsertParameterTypeRule("Enable", "导出", TestDatabase.Unique("P"), codeID, null);
             objParameter.InsertParameterRule(codeID, "Enable", "项", 1, "I", null);
+            int laterCodeID = TestDatabase.NextCodeID();
+            objParameter.InsertParameterTypeRule("Enable", "其后", TestDatabase.Unique("P"), laterCodeID, null);
             string condition = "ParameterTypeCodeID = " + codeID;
-            AssertRoundTrip(() => objParameter.ExportParameterRule(codeID.ToString()), objParameter.ImportParameterRule,
+            AssertRoundTrip(() => objParameter.ExportParameterRule(codeID.ToString()), () => objParameter.ExportParameterRule(codeID + "," + laterCodeID),
+                objParameter.ImportParameterRule,
                 () =>
                 {
                     objParameter.RemoveParameterTypeRule(ID("Sys_ParameterTypeTB", "ParameterTypeID", condition).ToString());
@@ -170,8 +182,11 @@ namespace ObreDor.PelviVel.Common.Tests
             int codeID = TestDatabase.NextCodeID();
             objTemplate.InsertDataTemplateTypeRule("Enable", "导出", TestDatabase.Unique("D"), codeID, null);
             new DataTemplateAppI().InsertDataTemplate(codeID, "甲", "导出内容");
+            int laterCodeID = TestDatabase.NextCodeID();
+            objTemplate.InsertDataTemplateTypeRule("Enable", "其后", TestDatabase.Unique("D"), laterCodeID, null);
             string condition = "TemplateTypeCodeID = " + codeID;
-            AssertRoundTrip(() => objTemplate.ExportDataTemplateRule(codeID.ToString()), objTemplate.ImportDataTemplateRule,
+            AssertRoundTrip(() => objTemplate.ExportDataTemplateRule(codeID.ToString()), () => objTemplate.ExportDataTemplateRule(codeID + "," + laterCodeID),
+                objTemplate.ImportDataTemplateRule,
                 () =>
                 {
                     objTemplate.RemoveDataTemplateTypeRule(ID("Sys_DataTemplateTypeTB", "DataTemplateTypeID", condition).ToString());
@@ -216,8 +231,11 @@ namespace ObreDor.PelviVel.Common.Tests
             int codeID = TestDatabase.NextCodeID();
             Assert.True(objCollection.InsertCollectionRule("队列", TestDatabase.Unique("C"), codeID, 0, 100, 1, null, null));
             CollectionAppI.PushQueueObject(codeID, "item");
+            int laterCodeID = TestDatabase.NextCodeID();
+            objCollection.InsertCollectionRule("其后", TestDatabase.Unique("C"), laterCodeID, 0, 100, 1, null, null);
             string condition = "CollectionCodeID = " + codeID;
-            AssertRoundTrip(() => objCollection.ExportCollectionRule(codeID.ToString()), objCollection.ImportCollectionRule,
+            AssertRoundTrip(() => objCollection.ExportCollectionRule(codeID.ToString()), () => objCollection.ExportCollectionRule(codeID + "," + laterCodeID),
+                objCollection.ImportCollectionRule,
                 () =>
                 {
                     objCollection.RemoveCollectionRule(ID("Sys_CollectionTB", "CollectionID", condition).ToString());

@@ -99,7 +99,11 @@ namespace ObreDor.PelviVel.Common.CommonRule
 				{
 					throw new ArgumentNullException("rowIDString");
 				}
-
+				rowIDString = DictionaryRule.BuildIDListString(rowIDString);
+				if(rowIDString == null)
+				{
+					throw new ArgumentException("rowIDString");
+				}
 			}
 			catch(Exception e)
 			{
@@ -131,6 +135,11 @@ namespace ObreDor.PelviVel.Common.CommonRule
 				if(rowIDString == null || rowIDString.Length == 0)
 				{
 					throw new ArgumentNullException("rowIDString");
+				}
+				rowIDString = DictionaryRule.BuildIDListString(rowIDString);
+				if(rowIDString == null)
+				{
+					throw new ArgumentException("rowIDString");
 				}
 			}
 			catch(Exception ex)
@@ -192,6 +201,16 @@ namespace ObreDor.PelviVel.Common.CommonRule
 
 			string condition = "";
 			int existedRowID;
+
+			//任一集合已存在则不导入任何数据
+			foreach(CollectionDataSet.Sys_CollectionTBRow collectionRow in objDataSet.Sys_CollectionTB.Rows)
+			{
+				condition = "CollectionCode = '" + collectionRow.CollectionCode.Replace("'","''") + "' OR CollectionCodeID = " + collectionRow.CollectionCodeID;
+				if(SysFunction.IntParse(objDictionary.GetScalarRule("Sys_CollectionTB","CollectionID",condition)) != 0)
+				{
+					return (-1);
+				}
+			}
 
 			foreach(CollectionDataSet.Sys_CollectionTBRow collectionRow in objDataSet.Sys_CollectionTB.Rows)
 			{
@@ -300,6 +319,11 @@ namespace ObreDor.PelviVel.Common.CommonRule
 				if(rowIDString == null || rowIDString.Length == 0)
 				{
 					throw new ArgumentNullException("rowIDString");
+				}
+				rowIDString = DictionaryRule.BuildIDListString(rowIDString);
+				if(rowIDString == null)
+				{
+					throw new ArgumentException("rowIDString");
 				}
 			}
 			catch(Exception e)

@@ -54,6 +54,11 @@ namespace ObreDor.PelviVel.Common.CommonRule
 				{
 					throw new ArgumentNullException("rowIDString");
 				}
+				rowIDString = DictionaryRule.BuildIDListString(rowIDString);
+				if(rowIDString == null)
+				{
+					throw new ArgumentException("rowIDString");
+				}
 			}
 			catch(Exception ex)
 			{

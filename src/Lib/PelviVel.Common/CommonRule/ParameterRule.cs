@@ -394,6 +394,15 @@ namespace ObreDor.PelviVel.Common.CommonRule
             bool isPass = true;
             string tsql = "";
             int tableID;
+            //if any type already exists, nothing is imported
+            foreach (ParameterDataSet.Sys_ParameterTypeTBRow objDr in objDs.Sys_ParameterTypeTB.Rows)
+            {
+                tsql = "ParameterTypeCode='" + objDr.ParameterTypeCode.Replace("'", "''") + "'" + "  OR ParameterTypeCodeID=" + objDr.ParameterTypeCodeID;
+                if (SysFunction.IntParse(objDictionary.GetScalarRule("Sys_ParameterTypeTB", "ParameterTypeID", tsql)) != 0)
+                {
+                    return -1;
+                }
+            }
             //type
             foreach (ParameterDataSet.Sys_ParameterTypeTBRow objDr in objDs.Sys_ParameterTypeTB.Rows)
             {

@@ -19,12 +19,17 @@ namespace ObreDor.PelviVel.Common.CommonAppI
 			string strComplexParameter = "";
 			IDataReader dr = DictionaryAppI.GetDataTableDataReader ( strFilter + " ORDER BY SortIndexPath", "Sys_ComplexParameterTB" );
 
-			while ( dr.Read () )
+			try
 			{
-				strComplexParameter += dr["ComplexParameterName"] + "," + dr["ComplexParameterID"] + ",";
+				while ( dr.Read () )
+				{
+					strComplexParameter += dr["ComplexParameterName"] + "," + dr["ComplexParameterID"] + ",";
+				}
 			}
-
-			dr.Close ();
+			finally
+			{
+				dr.Close ();
+			}
 
 			if ( strComplexParameter != "" )
 				strComplexParameter = strComplexParameter.Substring ( 0, strComplexParameter.Length - 1 );

@@ -281,22 +281,33 @@ namespace ObreDor.PelviVel.Common.CommonDAL
 			// 初始化数据读取器
 			IDataReader objDataReader = GetDataTableDataReader(1, keyCode + " = " + itemID.ToString(), dataTableCode, connectionStringCode);
 			
-			// 循环读取数据
-			while(objDataReader.Read()) 
+			// 读取失败时数据行保持为空
+			if (objDataReader == null)
 			{
-				PropertyInfo[] propertyArray = objRow.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-				for( int i=0; i<propertyArray.Length; i++ )
-				{
-					if( !propertyArray[i].PropertyType.FullName.StartsWith("ObreDor") )
-					{
-						objRow[propertyArray[i].Name] = objDataReader[propertyArray[i].Name];
-					}
-				}
-
-				break;
+				return;
 			}
 
-			objDataReader.Close();
+			// 循环读取数据
+			try
+			{
+				while(objDataReader.Read()) 
+				{
+					PropertyInfo[] propertyArray = objRow.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+					for( int i=0; i<propertyArray.Length; i++ )
+					{
+						if( !propertyArray[i].PropertyType.FullName.StartsWith("ObreDor") )
+						{
+							objRow[propertyArray[i].Name] = objDataReader[propertyArray[i].Name];
+						}
+					}
+
+					break;
+				}
+			}
+			finally
+			{
+				objDataReader.Close();
+			}
 		}
 
 
@@ -317,21 +328,32 @@ namespace ObreDor.PelviVel.Common.CommonDAL
 
 			IDataReader objDataReader = GetDataTableDataReader(1, searchCondition, dataTableCode, connectionStringCode);
 			
-			while(objDataReader.Read()) 
+			// 读取失败时数据行保持为空
+			if (objDataReader == null)
 			{
-				PropertyInfo[] propertyArray = objRow.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-				for( int i=0; i<propertyArray.Length; i++ )
-				{
-					if( !propertyArray[i].PropertyType.FullName.StartsWith("ObreDor") )
-					{
-						objRow[propertyArray[i].Name] = objDataReader[propertyArray[i].Name];
-					}
-				}
-
-				break;
+				return;
 			}
 
-			objDataReader.Close();
+			try
+			{
+				while(objDataReader.Read()) 
+				{
+					PropertyInfo[] propertyArray = objRow.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+					for( int i=0; i<propertyArray.Length; i++ )
+					{
+						if( !propertyArray[i].PropertyType.FullName.StartsWith("ObreDor") )
+						{
+							objRow[propertyArray[i].Name] = objDataReader[propertyArray[i].Name];
+						}
+					}
+
+					break;
+				}
+			}
+			finally
+			{
+				objDataReader.Close();
+			}
 		}
 
 
@@ -602,7 +624,7 @@ namespace ObreDor.PelviVel.Common.CommonDAL
 							int sqlResult = 1;
 							if(sqlActions[i] == SqlActionCode.INSERT) 
 							{
-								sqlResult = sqlResult & this.InsertDataTable(objRows[i], dataTableCode, connectionStringCode, objTransaction);
+								sqlResult = sqlResult & (this.InsertDataTable(objRows[i], dataTableCode, connectionStringCode, objTransaction) > 0 ? 1 : 0);
 							}
 							else if(sqlActions[i] == SqlActionCode.UPDATE) 
 							{
@@ -643,7 +665,7 @@ namespace ObreDor.PelviVel.Common.CommonDAL
 					int sqlResult = 1;
 					if(sqlActions[i] == SqlActionCode.INSERT) 
 					{
-						sqlResult = sqlResult & this.InsertDataTable(objRows[i], dataTableCode, connectionStringCode, null);
+						sqlResult = sqlResult & (this.InsertDataTable(objRows[i], dataTableCode, connectionStringCode, null) > 0 ? 1 : 0);
 					}
 					else if(sqlActions[i] == SqlActionCode.UPDATE) 
 					{

@@ -358,6 +358,14 @@ namespace ObreDor.PelviVel.Common.CommonRule
             string searchCondition = "";
             int dataTemplateTypeID = 0;
             foreach (DataTemplateDataSet.Sys_DataTemplateTypeTBRow row in dataTemplateDataSet.Sys_DataTemplateTypeTB.Rows)
+            {
+                searchCondition = "TemplateTypeCode='" + row.TemplateTypeCode.Replace("'", "''") + "'" + "  OR TemplateTypeCodeID=" + row.TemplateTypeCodeID;
+                if (objDictionary.GetScalarRule("Sys_DataTemplateTypeTB", "DataTemplateTypeID", searchCondition).IntParse() != 0) //任一类型已存在则不导入任何数据
+                {
+                    return -1;
+                }
+            }
+            foreach (DataTemplateDataSet.Sys_DataTemplateTypeTBRow row in dataTemplateDataSet.Sys_DataTemplateTypeTB.Rows)
             {                
 				searchCondition = "TemplateTypeCode='" + row.TemplateTypeCode.Replace("'", "''") + "'" + "  OR TemplateTypeCodeID=" + row.TemplateTypeCodeID;
                 dataTemplateTypeID = objDictionary.GetScalarRule("Sys_DataTemplateTypeTB", "DataTemplateTypeID",searchCondition).IntParse();
