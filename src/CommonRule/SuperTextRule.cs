@@ -972,6 +972,11 @@ namespace ObreDor.PelviVel.Common.CommonRule
 				SuperTextDataSet.Sys_SuperTextTBRow drowSuperText = superTextDataSet.Sys_SuperTextTB.NewSys_SuperTextTBRow();
 				//传递数据
 				objDictionary.FillDataTableDataRowRule(drowSuperText, superTextID);
+				//类型未变，记录已在该分区中
+				if(drowSuperText.SuperTextTypeCodeID == newSuperTextTypeCodeID)
+				{
+					return true;
+				}
 				bool returnValue = objDictionary.RemoveDataTableRule(dataTableCode_SuperText+"_"+newSuperTextTypeCodeID.ToString(), "SuperTextID = "+superTextID.ToString());
 				int oldSuperTextTypeCodeID = drowSuperText.SuperTextTypeCodeID;
 				drowSuperText.SuperTextTypeCodeID = newSuperTextTypeCodeID;
@@ -1194,13 +1199,19 @@ namespace ObreDor.PelviVel.Common.CommonRule
 		{
 			string returnValue = "";
 			IDataReader objIDataReader = this.GetSuperTextDataReaderRule("SuperTextID = "+superTextID.ToString(), "Sys_SuperTextDataVW");
-			if(objIDataReader.Read())
+			try
 			{
-				AccessoryRule accessoryRule = new AccessoryRule();
-				accessoryRule.IniCacheRule("AccessoryID = "+objIDataReader["AccessoryID"].ToString());
-				returnValue = (string)objIDataReader["TextData"];
+				if(objIDataReader.Read())
+				{
+					AccessoryRule accessoryRule = new AccessoryRule();
+					accessoryRule.IniCacheRule("AccessoryID = "+objIDataReader["AccessoryID"].ToString());
+					returnValue = (string)objIDataReader["TextData"];
+				}
 			}
-			objIDataReader.Close();
+			finally
+			{
+				objIDataReader.Close();
+			}
 			
 			return returnValue;
 		}

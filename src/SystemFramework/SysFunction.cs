@@ -104,21 +104,23 @@ namespace ObreDor.PelviVel.SystemFramework
             return "<script type=\"text/javascript\">alert('" + TextConvertToJavaScriptScriptCode(message) + "');</script>";
         }
 
+        // 标记的值放入属性时不含引号，链接与图片不取脚本地址
+        private const string ScriptUrl = @"(?!\s*(?:javascript|vbscript):)";
         private static readonly string[,] ubbTags = {
             { @"\[(b|i|u|s|sub|sup)\](.*?)\[/\1\]", "<$1>$2</$1>" },
-            { @"\[url\](.*?)\[/url\]", "<a href=\"$1\" target=\"_blank\">$1</a>" },
-            { @"\[url=([^\]]+)\](.*?)\[/url\]", "<a href=\"$1\" target=\"_blank\">$2</a>" },
-            { @"\[email\](.*?)\[/email\]", "<a href=\"mailto:$1\">$1</a>" },
-            { @"\[img\](.*?)\[/img\]", "<img src=\"$1\" border=\"0\">" },
-            { @"\[color=([^\]]+)\](.*?)\[/color\]", "<font color=\"$1\">$2</font>" },
-            { @"\[size=([^\]]+)\](.*?)\[/size\]", "<font size=\"$1\">$2</font>" },
-            { @"\[align=([^\]]+)\](.*?)\[/align\]", "<div align=\"$1\">$2</div>" },
+            { @"\[url\](" + ScriptUrl + @"[^""]*?)\[/url\]", "<a href=\"$1\" target=\"_blank\">$1</a>" },
+            { @"\[url=(" + ScriptUrl + @"[^\]""]+)\](.*?)\[/url\]", "<a href=\"$1\" target=\"_blank\">$2</a>" },
+            { @"\[email\]([^""]*?)\[/email\]", "<a href=\"mailto:$1\">$1</a>" },
+            { @"\[img\](" + ScriptUrl + @"[^""]*?)\[/img\]", "<img src=\"$1\" border=\"0\">" },
+            { @"\[color=([^\]""]+)\](.*?)\[/color\]", "<font color=\"$1\">$2</font>" },
+            { @"\[size=([^\]""]+)\](.*?)\[/size\]", "<font size=\"$1\">$2</font>" },
+            { @"\[align=([^\]""]+)\](.*?)\[/align\]", "<div align=\"$1\">$2</div>" },
             { @"\[quote\](.*?)\[/quote\]", "<blockquote>$1</blockquote>" },
             { @"\r?\n", "<br>" }
         };
 
         /// <summary>
-        /// 将 UBB 代码转换为 HTML（HTML 保持不变，换行转换为 &lt;br&gt;）
+        /// 将 UBB 代码转换为 HTML（HTML 保持不变，换行转换为 &lt;br&gt;；值含引号或为脚本地址的标记不转换）
         /// </summary>
         /// <param name="text">UBB 文本</param>
         public static string UBBToHTML(string text)

@@ -72,10 +72,23 @@ namespace ObreDor.PelviVel.Common.Tests
             Assert.Equal("on disk", File.ReadAllText(file));
             Assert.Equal(0, DictionaryAppI.GetDataTableItemCount("AccessoryDataID IS NOT NULL AND AccessoryID = " + id, "Sys_AccessoryVerTB"));
 
-            using (TestDatabase.Request(""))
-                Assert.True(objAppI.RemoveAccessoryVer(VerID(id, 0).ToString()));
+            Assert.True(objAppI.RemoveAccessoryVer(VerID(id, 0).ToString()));   // outside a request, as a batch job does
             Assert.False(File.Exists(file));
             Assert.Equal(0, DictionaryAppI.GetScalar("Sys_AccessoryTB", "VerCount", "AccessoryID = " + id));
+        }
+
+        [Fact]
+        public void DiskVersionUpdate_WritesTheFileWhereItIsLookedFor_OrFailsAndKeepsItWhenTheRowIsRefused()
+        {
+            int originalID = Insert(StorageModeCode.Directory, AccessModeCode.VirtualOriginalAccess, "original");
+            Assert.True(objRule.UpdateAccessoryVerRule(originalID, 0, "b.md", "text/markdown", Data("# new"), 0, "tester", ""));
+            Assert.Equal("# new", File.ReadAllText(objAppI.GetAccessoryFullFileName("AccessoryID = " + originalID + " AND VerNo = 0")));
+
+            int id = Insert(StorageModeCode.Directory, AccessModeCode.PhysicalAccess, "on disk");
+            string file = objAppI.GetAccessoryFullFileName("AccessoryID = " + id + " AND VerNo = 0");
+            using (TestDatabase.Refuse("UPDATE", "Sys_AccessoryVerTB", "NEW.AccessoryVerID = " + VerID(id, 0)))
+                Assert.False(objRule.UpdateAccessoryVerRule(id, 0, "a.txt", "text/plain", Data("new"), 0, "tester", ""));
+            Assert.Equal("on disk", File.ReadAllText(file));
         }
 
         [Fact]
@@ -147,6 +160,10 @@ namespace ObreDor.PelviVel.Common.Tests
                 objAppI.GetAccessoryFullFileName("AccessoryID = " + snapshot + " AND VerNo = 0"));
             Assert.Equal(1, DictionaryAppI.GetScalar("Sys_AccessoryVerTB", "ReferenceCount", "AccessoryID = " + seed));
             Assert.False(objRule.UpdateAccessoryVerRule(seed, 0, "x.txt", "text/plain", Data("x"), 0, "tester", ""));
+
+            Assert.NotEqual(0, objAppI.SnapShotAccessory(snapshot));   // refers to the seed, not to the snapshot
+            Assert.Equal(2, DictionaryAppI.GetScalar("Sys_AccessoryVerTB", "ReferenceCount", "AccessoryID = " + seed));
+            Assert.Equal(VerID(seed, 0), DictionaryAppI.GetScalar("Sys_AccessoryVerTB", "ReferenceID", "AccessoryID = " + snapshot));
         }
 
         [Fact]
@@ -201,6 +218,9 @@ namespace ObreDor.PelviVel.Common.Tests
             TestDatabase.Handle(new AccessoryUploadHandler(), "", TestDatabase.Multipart(new[] { fields[2], "RemoveFiles=one.txt" }));
             Assert.Equal("two.txt", DictionaryAppI.GetScalarStr("Sys_AccessoryVerTB", "AccessoryFileName", "AccessoryID = " + id));
             Assert.Equal("second file", Encoding.UTF8.GetString(objAppI.GetAccessoryBytes("AccessoryID = " + id + " AND VerNo = 1")));
+
+            Assert.Equal("0", TestDatabase.Handle(new AccessoryUploadHandler(), "", TestDatabase.Multipart(new[] { fields[2] },
+                Tuple.Create("InsertFiles", "empty.txt", new byte[0]))).Text);
         }
 
         [Fact]
@@ -223,6 +243,13 @@ namespace ObreDor.PelviVel.Common.Tests
             Assert.Equal("download me", Encoding.UTF8.GetString(TestDatabase.Handle(new AccessoryHandler(), "AccessoryID=" + id + "&VerNo=0").Body.ToArray()));
 
             Assert.Equal("该附件不存在", TestDatabase.Handle(new AccessoryHandler(), "AccessoryVerID=999999999").Text);
+
+            string attachment = objAppI.GetAccessoryFullFileName("AccessoryID = " + id + " AND VerNo = 0");
+            Assert.Equal("download me", Encoding.UTF8.GetString(TestDatabase.Handle(new AccessoryHandler(),
+                "fullFileName=" + Uri.EscapeDataString(attachment) + "&accessoryFileName=a.txt").Body.ToArray()));
+            string other = Path.GetTempFileName();
+            File.WriteAllText(other, "not an attachment");
+            Assert.Equal("该附件不存在", TestDatabase.Handle(new AccessoryHandler(), "fullFileName=" + Uri.EscapeDataString(other) + "&accessoryFileName=b.txt").Text);
         }
 
         [Fact]
@@ -244,6 +271,10 @@ namespace ObreDor.PelviVel.Common.Tests
             Assert.Equal("template body", File.ReadAllText(file));
             int templateID = (int)DictionaryAppI.GetScalar("Sys_FileTemplateTB", "FileTemplateID", "FileTemplateTypeCodeID = " + typeCodeID);
             Assert.Equal("合同", rule.FillFileTemplateDataRowRule(templateID).FileTemplateTypeName);
+
+            Assert.False(rule.RemoveFileTemplateRule("," + templateID));   // an empty item fails, the template after it goes
+            Assert.Equal(0, DictionaryAppI.GetDataTableItemCount("FileTemplateID = " + templateID, "Sys_FileTemplateTB"));
+            Assert.False(File.Exists(file));
         }
     }
 }

@@ -46,9 +46,12 @@ namespace ObreDor.PelviVel.Common.Tests
         }
 
         [Fact]
-        public void Show_ExpandsNestedUBB()
+        public void Show_ExpandsNestedUBB_ButNoValueThatWouldLeaveItsAttribute()
         {
             Assert.Equal("<b><i>元宵节</i></b>", objAppI.ShowSuperTextData(Insert("嵌套", "[b][i]元宵节[/i][/b]")));
+            Assert.Equal("<a href=\"http://example.com/\" target=\"_blank\">例子</a>", objAppI.ShowSuperTextData(Insert("链接", "[url=http://example.com/]例子[/url]")));
+            Assert.Equal("[url=http://example.com/?q=\"a\"]搜索[/url]", objAppI.ShowSuperTextData(Insert("引号", "[url=http://example.com/?q=\"a\"]搜索[/url]")));
+            Assert.Equal("[url=javascript:void(0)]空链接[/url]", objAppI.ShowSuperTextData(Insert("脚本", "[url=javascript:void(0)]空链接[/url]")));
         }
 
         [Fact]

@@ -46,6 +46,21 @@ namespace ObreDor.PelviVel.Common.Tests
             }
         }
 
+        /// <summary>Makes the database refuse the INSERT or UPDATE (action) of a table's rows that match a condition on NEW, until disposed.</summary>
+        public static IDisposable Refuse(string action, string table, string condition)
+        {
+            string trigger = Unique("Test_Refuse");
+            Scalar("CREATE TRIGGER " + trigger + " BEFORE " + action + " ON " + table + " FOR EACH ROW IF " + condition + " THEN SIGNAL SQLSTATE '45000'; END IF");
+            return new Undo(() => Scalar("DROP TRIGGER " + trigger));
+        }
+
+        private class Undo : IDisposable
+        {
+            private readonly Action action;
+            public Undo(Action action) { this.action = action; }
+            public void Dispose() { action(); }
+        }
+
         /// <summary>A code ID no other test uses in this run.</summary>
         public static int NextCodeID()
         {

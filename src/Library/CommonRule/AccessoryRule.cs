@@ -60,6 +60,11 @@ namespace ObreDor.PelviVel.Common.CommonRule
             {
 				ExceptionHelper.Handle(e);
                 returnValue = 0;
+				if (fs != null) //删除未写完整的缓冲文件
+				{
+					fs.Close();
+					File.Delete(fullFileName);
+				}
 			}
 			finally
             {
@@ -298,6 +303,9 @@ namespace ObreDor.PelviVel.Common.CommonRule
             //参数判断
             if (accessoryIDString == "")
                 return true;
+            accessoryIDString = DictionaryRule.BuildIDListString(accessoryIDString);
+            if (accessoryIDString == null)
+                return false;
 
             //业务逻辑处理
             string[] accessoryIDArray = accessoryIDString.Split(',');
@@ -678,7 +686,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
             string pathFormatValue = GetAccessoryPathFormatValueRule(objAccessoryVerRow.CreateDateTime, accessoryVerID, objAccessoryVerRow.PathFormatCodeID);
             //得到物理文件名
             string fileFullName = GetAccessoryFullFileNameRule(objAccessoryVerRow.StorageModeCodeID, objAccessoryVerRow.AccessModeCodeID, objAccessoryVerRow.AccessoryTypeCode, pathFormatValue, objAccessoryVerRow.AccessoryGUIDFileName, objAccessoryVerRow.AccessoryFileName);
-            string newFileFullName = Path.GetDirectoryName(fileFullName) + "\\" + Path.GetFileNameWithoutExtension(fileFullName) + Path.GetExtension(accessoryFileName);
+            string newFileFullName = GetAccessoryFullFileNameRule(objAccessoryVerRow.StorageModeCodeID, objAccessoryVerRow.AccessModeCodeID, objAccessoryVerRow.AccessoryTypeCode, pathFormatValue, Path.GetFileNameWithoutExtension(objAccessoryVerRow.AccessoryGUIDFileName) + Path.GetExtension(accessoryFileName), accessoryFileName);
 
             //数据准备
             BinaryReader br = new BinaryReader(objStream);
@@ -735,9 +743,8 @@ namespace ObreDor.PelviVel.Common.CommonRule
             //删除物理文件
             try
             {
-                if (File.Exists(fileFullName)) //如果文件存在则删除文件
+                if (flag && File.Exists(fileFullName)) //如果数据已更新且文件存在则删除文件
                     File.Delete(fileFullName);
-                flag = true;
             }
             catch (Exception e)
             {
@@ -796,8 +803,10 @@ namespace ObreDor.PelviVel.Common.CommonRule
         /// <returns>TRUE：成功 FALSE：失败</returns>
         public bool UpdateAccessoryVerRule(int accessoryID, int verNo, string accessoryFileName, string contentType, Stream objStream, int dataTypeCodeID, string account, string remark)
         {
-            int accessoryVerID = (int)objDictionary.GetScalarRule("Sys_AccessoryVerTB", "AccessoryVerID", "AccessoryID = " + accessoryID + " AND VerNo = " + verNo);
-            return UpdateAccessoryVerRule(accessoryVerID, accessoryFileName, contentType, objStream, dataTypeCodeID, account, remark);
+            object accessoryVerID = objDictionary.GetScalarRule("Sys_AccessoryVerTB", "AccessoryVerID", "AccessoryID = " + accessoryID + " AND VerNo = " + verNo);
+            if (accessoryVerID == null)
+                return false;
+            return UpdateAccessoryVerRule((int)accessoryVerID, accessoryFileName, contentType, objStream, dataTypeCodeID, account, remark);
         }
         #endregion
 
@@ -948,7 +957,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
                 return false;
             }
             this.AccessoryTypeCodeID = objAccessoryVerRow.AccessoryTypeCodeID;
-            if (objAccessoryVerRow.ReferenceID == 0)
+            if (objAccessoryVerRow.ReferenceID <= 0)
             {
                 //得到物理文件名路径格式值
                 string pathFormatValue = GetAccessoryPathFormatValueRule(objAccessoryVerRow.CreateDateTime, accessoryVerID, objAccessoryVerRow.PathFormatCodeID);
@@ -980,7 +989,11 @@ namespace ObreDor.PelviVel.Common.CommonRule
                 flag = flag && objDictionary.RemoveDataTableRule("Sys_AccessoryDataTB", "AccessoryDataID = " + objAccessoryVerRow.AccessoryDataID);
 
             string accessoryURLKey = "AccessoryURL:" + objAccessoryVerRow.AccessoryID + ":" + objAccessoryVerRow.VerNo;
-            SysVariable.CurrentContext.Cache.Remove(accessoryURLKey);
+            if (SysVariable.CurrentContext != null)
+            {
+                SysVariable.CurrentContext.Cache.Remove(accessoryURLKey);
+                SysVariable.CurrentContext.Cache.Remove(accessoryURLKey + ":Download");
+            }
 
             //设置修改附件数据行对象
             AccessoryDataSet objDataSet = new AccessoryDataSet();
@@ -1589,7 +1602,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
         /// <returns>附件的虚拟路径</returns>
 		public string GetAccessoryURLRule(int accessoryID, int verNo, string defaultUrl, bool isIncreaseClickCount, bool isEnableCache, bool isDownloadUrl)
         {
-            string accessoryURLKey = "AccessoryURL:" + accessoryID + ":" + verNo;
+            string accessoryURLKey = "AccessoryURL:" + accessoryID + ":" + verNo + (isDownloadUrl ? ":Download" : "");
             string url = defaultUrl;
             if (accessoryID == 0)
                 return defaultUrl;
@@ -1740,34 +1753,39 @@ namespace ObreDor.PelviVel.Common.CommonRule
             else
                 accessoryList = "\n\n------------------------------物理缓冲区------------------------------\n\n";
 
-            while (dr.Read())
+            try
             {
-                if ((int)dr["ReferenceID"] <= 0 && (int)dr["StorageModeCodeID"] == 0)
+                while (dr.Read())
                 {
-                    string pathFormatValue = GetAccessoryPathFormatValueRule((DateTime)dr["CreateDateTime"], (int)dr["AccessoryVerID"], (int)dr["PathFormatCodeID"]);
-                    string fileName = GetAccessoryFullFileNameRule((int)dr["StorageModeCodeID"], (int)dr["AccessModeCodeID"], (string)dr["AccessoryTypeCode"], pathFormatValue, (string)dr["AccessoryGUIDFileName"], (string)dr["AccessoryFileName"]);
-                    int flag = FileCacheRule(fileName, (int)dr["AccessoryDataID"], int.Parse(dr["accessorySize"].ToString()));
-                    //如果缓冲文件已存在则略过
-                    if (flag == 2) //跳过
+                    if ((int)dr["ReferenceID"] <= 0 && (int)dr["StorageModeCodeID"] == 0)
                     {
-                        accessoryList = accessoryList + "缓冲 ... " + dr["AccessoryFileName"].ToString() + "\n";
-                        accessoryList = accessoryList + "..............................................................[已跳过]\n\n";
-                    }
-                    if (flag == 1) //成功
-                    {
-                        accessoryList = accessoryList + "缓冲 ... " + dr["AccessoryFileName"].ToString() + "\n";
-                        accessoryList = accessoryList + "..............................................................[已成功]\n\n";
-                    }
-                    if (flag == 0) //错误
-                    {
-                        accessoryList = accessoryList + "缓冲 ... " + dr["AccessoryFileName"].ToString() + "\n";
-                        accessoryList = accessoryList + "..............................................................[已失败]\n\n";
-                        dr.Close();
-                        return accessoryList;
+                        string pathFormatValue = GetAccessoryPathFormatValueRule((DateTime)dr["CreateDateTime"], (int)dr["AccessoryVerID"], (int)dr["PathFormatCodeID"]);
+                        string fileName = GetAccessoryFullFileNameRule((int)dr["StorageModeCodeID"], (int)dr["AccessModeCodeID"], (string)dr["AccessoryTypeCode"], pathFormatValue, (string)dr["AccessoryGUIDFileName"], (string)dr["AccessoryFileName"]);
+                        int flag = FileCacheRule(fileName, (int)dr["AccessoryDataID"], int.Parse(dr["accessorySize"].ToString()));
+                        //如果缓冲文件已存在则略过
+                        if (flag == 2) //跳过
+                        {
+                            accessoryList = accessoryList + "缓冲 ... " + dr["AccessoryFileName"].ToString() + "\n";
+                            accessoryList = accessoryList + "..............................................................[已跳过]\n\n";
+                        }
+                        if (flag == 1) //成功
+                        {
+                            accessoryList = accessoryList + "缓冲 ... " + dr["AccessoryFileName"].ToString() + "\n";
+                            accessoryList = accessoryList + "..............................................................[已成功]\n\n";
+                        }
+                        if (flag == 0) //错误
+                        {
+                            accessoryList = accessoryList + "缓冲 ... " + dr["AccessoryFileName"].ToString() + "\n";
+                            accessoryList = accessoryList + "..............................................................[已失败]\n\n";
+                            return accessoryList;
+                        }
                     }
                 }
             }
-            dr.Close();
+            finally
+            {
+                dr.Close();
+            }
             return accessoryList;
         }
         #endregion
@@ -1780,19 +1798,25 @@ namespace ObreDor.PelviVel.Common.CommonRule
         public void IniCacheRule(string searchCondition)
         {
             IDataReader dr = GetAccessoryDataReaderRule(searchCondition, "Sys_AccessoryVerVW");
-            while (dr.Read())
+            try
             {
-                if ((int)dr["ReferenceID"] <= 0 && (int)dr["StorageModeCodeID"] == 0)
+                while (dr.Read())
                 {
-                    string pathFormatValue = GetAccessoryPathFormatValueRule((DateTime)dr["CreateDateTime"], (int)dr["AccessoryVerID"], (int)dr["PathFormatCodeID"]);
-                    string fileName = GetAccessoryFullFileNameRule((int)dr["StorageModeCodeID"], (int)dr["AccessModeCodeID"], (string)dr["AccessoryTypeCode"], pathFormatValue, (string)dr["AccessoryGUIDFileName"], (string)dr["AccessoryFileName"]);
-                    int flag = FileCacheRule(fileName, (int)dr["AccessoryDataID"], int.Parse(dr["accessorySize"].ToString()));
-                    //如果缓冲文件失败则退出
-                    if (flag == 0)
-                        break;
+                    if ((int)dr["ReferenceID"] <= 0 && (int)dr["StorageModeCodeID"] == 0)
+                    {
+                        string pathFormatValue = GetAccessoryPathFormatValueRule((DateTime)dr["CreateDateTime"], (int)dr["AccessoryVerID"], (int)dr["PathFormatCodeID"]);
+                        string fileName = GetAccessoryFullFileNameRule((int)dr["StorageModeCodeID"], (int)dr["AccessModeCodeID"], (string)dr["AccessoryTypeCode"], pathFormatValue, (string)dr["AccessoryGUIDFileName"], (string)dr["AccessoryFileName"]);
+                        int flag = FileCacheRule(fileName, (int)dr["AccessoryDataID"], int.Parse(dr["accessorySize"].ToString()));
+                        //如果缓冲文件失败则退出
+                        if (flag == 0)
+                            break;
+                    }
                 }
             }
-            dr.Close();
+            finally
+            {
+                dr.Close();
+            }
         }
         #endregion
 
@@ -1964,12 +1988,12 @@ namespace ObreDor.PelviVel.Common.CommonRule
                 objAccessoryVerRow.StateCodeID = objDataRow.StateCodeID;
                 objAccessoryVerRow.Remark = objDataRow.Remark;
                 objAccessoryVerRow.ClickCount = 0;
-                objAccessoryVerRow.ReferenceID = objDataRow.AccessoryVerID;
+                objAccessoryVerRow.ReferenceID = objDataRow.ReferenceID > 0 ? objDataRow.ReferenceID : objDataRow.AccessoryVerID; //快照的快照引用真正的种子
                 objAccessoryVerRow.ReferenceCount = 0;
                 this.AccessoryTypeCodeID = objDataRow.AccessoryTypeCodeID;
                 flag = flag && objDictionary.InsertDataTableRule(objAccessoryVerRow, AccessoryVerTBTableCode);
-                flag = flag && objDictionary.UpdateScalarRule(AccessoryVerTBTableCode, "ReferenceID", "AccessoryVerID = " + objDataRow.AccessoryVerID, -1);
-                flag = flag && UpdateAccessoryReferenceCountRule(1, objDataRow.AccessoryVerID);
+                flag = flag && objDictionary.UpdateScalarRule(AccessoryVerTBTableCode, "ReferenceID", "AccessoryVerID = " + objAccessoryVerRow.ReferenceID, -1);
+                flag = flag && UpdateAccessoryReferenceCountRule(1, objAccessoryVerRow.ReferenceID);
                 flag = flag && objDictionary.UpdateScalarRule(AccessoryTBTableCode, "VerCount", "AccessoryID = " + accessoryID2, "VerCount + 1", true);
             }
             if (flag)

@@ -31,6 +31,8 @@ namespace ObreDor.PelviVel.Common.CommonAppI
             {
                 strFullFileName = context.Request["fullFileName"];
                 strAccessoryFileName = context.Request["accessoryFileName"];
+                if (!IsAccessoryFile(strFullFileName)) //只下载附件目录中的文件
+                    strFullFileName = "";
             }
             
             if (strAccessoryVerID != "")
@@ -54,7 +56,7 @@ namespace ObreDor.PelviVel.Common.CommonAppI
                 context.Response.HeaderEncoding = Encoding.GetEncoding("GB2312");
                 context.Response.AddHeader("Accept-Ranges", "bytes");
                 context.Response.AddHeader("Content-Length", file.Length.ToString());
-                context.Response.AddHeader("ContentType", "Application/ms-download");
+                context.Response.AddHeader("Content-Type", "Application/ms-download");
                 context.Response.AddHeader("Content-Disposition", "Attachment; FileName=" + strAccessoryFileName);
                 context.Response.TransmitFile(file.FullName);
                 context.Response.Flush();
@@ -78,6 +80,21 @@ namespace ObreDor.PelviVel.Common.CommonAppI
             context.Response.End();
         }
 
+        /// <summary>
+        /// 文件是否在附件的缓存或存储目录中
+        /// </summary>
+        /// <param name="fullFileName">完全带路径的文件名</param>
+        private static bool IsAccessoryFile(string fullFileName)
+        {
+            string fullPath = Path.GetFullPath(fullFileName.Replace('\\', Path.DirectorySeparatorChar));
+            foreach (string folder in new string[] { ApplicationConfiguration.PhysicalCachePath, ApplicationConfiguration.PhysicalStoragePath,
+                ApplicationConfiguration.VirtualCachePathMap, ApplicationConfiguration.VirtualStoragePathMap })
+            {
+                if (fullPath.StartsWith(Path.GetFullPath(folder) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
+                    return true;
+            }
+            return false;
+        }
         
         public bool IsReusable
         {

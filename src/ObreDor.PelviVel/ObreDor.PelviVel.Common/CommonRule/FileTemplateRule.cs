@@ -188,7 +188,7 @@ namespace ObreDor.PelviVel.Common.CommonRule {
             dr.ExtData = extData;
             dr.Remark = remark;
 
-            return objDictionary.UpdateDataTableRule(dr);
+            return bln && objDictionary.UpdateDataTableRule(dr);
         }
 
         public bool RemoveFileTemplateRule(string rowIDString) {
@@ -217,10 +217,12 @@ namespace ObreDor.PelviVel.Common.CommonRule {
                     continue;
                 }
                 accessoryID = SysFunction.IntParse(objDictionary.GetScalarRule("Sys_FileTemplateTB", "FileTemplateAccessoryID", "FileTemplateID = " + templateID.ToString()));
+                bool blnTemplate = true; // each template is removed whatever became of the ones before it
                 if (accessoryID > 0) {
-                    bln = bln && objAccessory.RemoveAccessoryRule(accessoryID.ToString());
+                    blnTemplate = objAccessory.RemoveAccessoryRule(accessoryID.ToString());
                 }
-                bln = bln && objDictionary.RemoveDataTableRule("Sys_FileTemplateTB", "FileTemplateID = " + templateID.ToString());
+                blnTemplate = blnTemplate && objDictionary.RemoveDataTableRule("Sys_FileTemplateTB", "FileTemplateID = " + templateID.ToString());
+                bln = bln && blnTemplate;
             }
             return bln;
         }

@@ -43,7 +43,7 @@ namespace ObreDor.PelviVel.Common.CommonAppI
 			{
 				foreach(string fileName in removeFileNames)
 				{
-					flag = flag && objAccessory.RemoveAccessoryVerByConditionRule("AccessoryID = " + accessoryID + " AND AccessoryFileName = '" + fileName.Replace("'", "''") + "'");
+					flag = objAccessory.RemoveAccessoryVerByConditionRule("AccessoryID = " + accessoryID + " AND AccessoryFileName = '" + fileName.Replace("'", "''") + "'") && flag;
 				}
 			}
 
@@ -53,11 +53,11 @@ namespace ObreDor.PelviVel.Common.CommonAppI
 			{
 				if(files.GetKey(i) == "InsertFiles")
 				{
-					flag = flag && (objAccessory.InsertAccessoryVerRule(accessoryID, accessModeCodeID, storageModeCodeID, 
-						files[i], initialVerNo, maxVerNo) != 0);
+					flag = (objAccessory.InsertAccessoryVerRule(accessoryID, accessModeCodeID, storageModeCodeID, 
+						files[i], initialVerNo, maxVerNo) != 0) && flag;
 				}
 			}
-			context.Response.Write(accessoryID.ToString());
+			context.Response.Write(flag ? accessoryID.ToString() : "0");
 		}
 
 		public bool IsReusable 
