@@ -277,7 +277,7 @@ INSERT INTO Sys_HashParameterTypeTB (HashParameterTypeID, HashParameterTypeName,
 INSERT INTO Sys_HashParameterTB (HashParameterID, HashParameterTypeCodeID, HashKey, HashValue, StateCode, Remark) VALUES
     (1, 1, 'SuperTextPartition', '0', 'Enable', '富文本分表存储'),
     (2, 1, 'AccessoryPartition', '0', 'Enable', '附件分表存储'),
-    (3, 1, 'EnablePerformanceMonitor', '0', 'Enable', '启用性能监控'),
+    (3, 1, 'EnablePerformanceMonitor', '1', 'Enable', '启用性能监控'),
     (4, 1, 'PerformanceMonitorTimeSpan', '60000', 'Enable', '性能监控间隔(毫秒)');
 
 -- ---------------------------------------------------------------------------------------------

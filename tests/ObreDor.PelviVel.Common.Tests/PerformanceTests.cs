@@ -55,6 +55,17 @@ namespace ObreDor.PelviVel.Common.Tests
         }
 
         [Fact]
+        public void ARefusedSample_FailsTheRound_ButTheOtherCountersAreStillSampled()
+        {
+            int[] ids = Register(true, "_Total", "0");
+            using (TestDatabase.Refuse("INSERT", "Sys_PerformanceMonitorTB", "NEW.PerformanceID = " + ids[0]))
+                Assert.False(PerformanceAppI.InsertMonitorResult());
+            Assert.Equal(0, Samples(ids[0]));
+            Assert.Equal(1, Samples(ids[1]));
+            objPerformance.RemovePerformanceCounterRule(ids[0] + "," + ids[1]);
+        }
+
+        [Fact]
         public void Register_WithEmptyArgumentsInsertsNothing_AndTheStateToggles()
         {
             Assert.True(objPerformance.InsertPerformanceCounterRule(machineName, "Processor", new ArrayList(), new ArrayList { "_Total" }, true));
@@ -122,6 +133,32 @@ namespace ObreDor.PelviVel.Common.Tests
             Assert.True(samples >= 3, samples + " samples");
             Thread.Sleep(600);
             Assert.Equal(samples, Samples(id));
+            objPerformance.RemovePerformanceCounterRule(id.ToString());
+        }
+
+        [Fact]
+        public void Monitor_CountsItsRestartsWhileSamplesFail_AndStartsOverOnceOneIsTaken()
+        {
+            int id = Register(true, "_Total")[0];
+            HashParameterAppI.SetValue("SysConfig", "PerformanceMonitorTimeSpan", "200");
+            PerformanceMonitor monitor = new PerformanceMonitor();
+            try
+            {
+                using (TestDatabase.Refuse("INSERT", "Sys_PerformanceMonitorTB", "NEW.PerformanceID = " + id))
+                {
+                    monitor.Start();
+                    Thread.Sleep(3500);   // a restart waits a second
+                    Assert.True(monitor.TryTimes >= 2, monitor.TryTimes + " tries");
+                }
+                Thread.Sleep(2000);
+                Assert.Equal(0, monitor.TryTimes);
+                Assert.NotEqual(0, Samples(id));
+            }
+            finally
+            {
+                monitor.Stop();
+                HashParameterAppI.SetValue("SysConfig", "PerformanceMonitorTimeSpan", "60000");
+            }
             objPerformance.RemovePerformanceCounterRule(id.ToString());
         }
     }

@@ -53,7 +53,10 @@ namespace ObreDor.PelviVel.Common.CommonRule
                   LoggerHelper.WriteError("性能监控服务出现异常， 需要进行第" + (TryTimes + 1).ToString() + "次重启...");
                   ReStart();
               }
-              _TryTimes = 0;
+              else
+              {
+                  _TryTimes = 0;
+              }
           }
 
           System.Threading.Timer timer;

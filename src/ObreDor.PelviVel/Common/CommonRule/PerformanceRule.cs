@@ -343,7 +343,11 @@ namespace ObreDor.PelviVel.Common.CommonRule
 		/// <returns>操作是否成功</returns>
 		public bool InsertMonitorResultRule()
 		{
-			SysFunction.BoolParse(objHashParameter.GetValueRule("SysConfig", "EnablePerformanceMonitor", true));
+			//系统配置未启用性能监控时不采集
+			if (!SysFunction.BoolParse(objHashParameter.GetValueRule("SysConfig", "EnablePerformanceMonitor", true)))
+			{
+				return true;
+			}
 
 			bool isSuccessful = true;
 
@@ -353,8 +357,8 @@ namespace ObreDor.PelviVel.Common.CommonRule
 				{
 					if ((bool)reader["IsEnableMonitor"])
 					{
-						isSuccessful = isSuccessful && this.InsertMonitorResultRule((int)reader["PerformanceID"],
-							this.GetMonitorValueRule((int)reader["PerformanceID"]));
+						isSuccessful = this.InsertMonitorResultRule((int)reader["PerformanceID"],
+							this.GetMonitorValueRule((int)reader["PerformanceID"])) && isSuccessful;
 					}
 				}
 			}
