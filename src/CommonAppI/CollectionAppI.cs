@@ -23,8 +23,7 @@ namespace ObreDor.PelviVel.Common.CommonAppI
         public static bool PushQueueObject(int collectionCodeID,
             string serializeResult)
         {
-            bool bResult = objCollection.PushQueueObjectRule(collectionCodeID, serializeResult);
-            return bResult;
+            return objCollection.PushQueueObjectRule(collectionCodeID, serializeResult);
         }
         #endregion
 
@@ -40,8 +39,7 @@ namespace ObreDor.PelviVel.Common.CommonAppI
             string serializeResult,
             string connectionStringCode)
         {
-            bool bResult = objCollection.PushQueueObjectRule(collectionCodeID, serializeResult, connectionStringCode);
-            return bResult;
+            return objCollection.PushQueueObjectRule(collectionCodeID, serializeResult, connectionStringCode);
         }
         #endregion
 
@@ -53,8 +51,7 @@ namespace ObreDor.PelviVel.Common.CommonAppI
         /// <returns>回傳佇列是否成功</returns>
         public static bool PopQueueObject(int collectionCodeID)
         {
-            bool bResult = objCollection.PopQueueObjectRule(collectionCodeID);
-            return bResult;
+            return objCollection.PopQueueObjectRule(collectionCodeID);
         }
         #endregion
 
@@ -67,8 +64,7 @@ namespace ObreDor.PelviVel.Common.CommonAppI
         /// <returns>回傳佇列是否成功</returns>
         public static bool PopQueueObject(int collectionCodeID, string connectionStringCode)
         {
-            bool bResult = objCollection.PopQueueObjectRule(collectionCodeID, connectionStringCode);
-            return bResult;
+            return objCollection.PopQueueObjectRule(collectionCodeID, connectionStringCode);
         }
         #endregion
 
@@ -80,8 +76,7 @@ namespace ObreDor.PelviVel.Common.CommonAppI
         /// <returns>回傳序列化物件</returns>
         public static string PeekQueueObject(int collectionCodeID)
         {
-            string serializeResult = objCollection.PeekQueueObjectRule(collectionCodeID);
-            return serializeResult;
+            return objCollection.PeekQueueObjectRule(collectionCodeID);
         }
         #endregion
 
@@ -94,8 +89,7 @@ namespace ObreDor.PelviVel.Common.CommonAppI
         /// <returns>回傳序列化物件</returns>
         public static string PeekQueueObject(int collectionCodeID, string connectionStringCode)
         {
-            string serializeResult = objCollection.PeekQueueObjectRule(collectionCodeID, connectionStringCode);
-            return serializeResult;
+            return objCollection.PeekQueueObjectRule(collectionCodeID, connectionStringCode);
         }
         #endregion
 
@@ -107,8 +101,7 @@ namespace ObreDor.PelviVel.Common.CommonAppI
         /// <returns>回傳佇列是否清空成功</returns>
         public static bool ClearQueue(int collectionCodeID)
         {
-            bool bResult = objCollection.ClearQueueRule(collectionCodeID);
-            return bResult;
+            return objCollection.ClearQueueRule(collectionCodeID);
         }
         #endregion
 
@@ -121,8 +114,7 @@ namespace ObreDor.PelviVel.Common.CommonAppI
         /// <returns>回傳佇列是否清空成功</returns>
         public static bool ClearQueue(int collectionCodeID, string connectionStringCode)
         {
-            bool bResult = objCollection.ClearQueueRule(collectionCodeID, connectionStringCode);
-            return bResult;
+            return objCollection.ClearQueueRule(collectionCodeID, connectionStringCode);
         }
         #endregion
 
@@ -134,8 +126,7 @@ namespace ObreDor.PelviVel.Common.CommonAppI
         /// <returns>回傳尚待處理的佇列清單</returns>
         public static Queue FillQueue(int collectionCodeID)
         {
-            Queue myQueue = objCollection.FillQueueRule(collectionCodeID);
-            return myQueue;
+            return objCollection.FillQueueRule(collectionCodeID);
         }
         #endregion
 
@@ -148,8 +139,7 @@ namespace ObreDor.PelviVel.Common.CommonAppI
         /// <returns>回傳尚待處理的佇列清單</returns>
         public static Queue FillQueue(int collectionCodeID, string connectionStringCode)
         {
-            Queue myQueue = objCollection.FillQueueRule(collectionCodeID, connectionStringCode);
-            return myQueue;
+            return objCollection.FillQueueRule(collectionCodeID, connectionStringCode);
         }
         #endregion
     }

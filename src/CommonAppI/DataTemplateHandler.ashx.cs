@@ -21,7 +21,7 @@ namespace ObreDor.PelviVel.Common.CommonAppI
 			string templateContent =  DictionaryAppI.GetScalar("Sys_DataTemplateTB", "TemplateContent", searchCondition).StringParse();
 
 			context.Response.Clear();
-			context.Response.ContentEncoding = System.Text.UTF8Encoding.GetEncoding("GB2312");
+			context.Response.ContentEncoding = System.Text.Encoding.GetEncoding("GB2312");
 			context.Response.Write(templateContent);
 			context.Response.End();
 		}

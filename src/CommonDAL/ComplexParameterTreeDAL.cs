@@ -63,7 +63,7 @@ namespace ObreDor.PelviVel.Common.CommonDAL
 
 			// 目标树的父结点及个数,用于判断移动后的父结点处理
 			int parentIDOfMovedRow = SysFunction.IntParse(objDictionary.GetScalar("Sys_ComplexParameterTB","ParentComplexParameterID","ComplexParameterID = " + movedComplexParameterID.ToString(),"Default"));
-			int oldChildNodeCount = SysFunction.IntParse(objDictionary.GetDataTableItemCount("ParentComplexParameterID = " + parentIDOfMovedRow.ToString(),"Sys_ComplexParameterTB","Default"));
+			int oldChildNodeCount = objDictionary.GetDataTableItemCount("ParentComplexParameterID = " + parentIDOfMovedRow.ToString(),"Sys_ComplexParameterTB","Default");
 			
 			using (DbConnection connection = db.CreateConnection())
 			{

@@ -297,7 +297,6 @@ namespace ObreDor.PelviVel.Common.CommonRule
 
             ComplexParameterDataSet.Sys_ComplexParameterTBRow sourceRow = FillComplexParameterDataRowRule(complexParameterID);
 
-            string sourcePrimaryKeyValue = sourceRow.IDPath;
             string sourceIDPath = sourceRow.IDPath;
             string sourceNamePath = sourceRow.NamePath;
             string sourceSortIndexPath = sourceRow.SortIndexPath;
@@ -306,7 +305,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
             string newNamePath = sourceRow.NamePath.Substring(0, sourceRow.NamePath.LastIndexOf("/") + 1) + complexParameterName;
             string newSortIndexPath = sourceRow.SortIndexPath;
 
-            result &= objDictionary.UpdateTreePathRule(sourcePrimaryKeyValue, sourceIDPath, sourceNamePath, newNamePath, sourceSortIndexPath,
+            result &= objDictionary.UpdateTreePathRule(sourceIDPath, newIDPath, sourceNamePath, newNamePath, sourceSortIndexPath,
             newSortIndexPath, "Sys_ComplexParameterTB");
             return result;
         }

@@ -73,7 +73,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
 
             DictionaryDataSet objDataSet = new DictionaryDataSet();
             DictionaryDataSet.Sys_DataTableDictTBRow objRow
-                = (DictionaryDataSet.Sys_DataTableDictTBRow)objDataSet.Sys_DataTableDictTB.NewSys_DataTableDictTBRow();
+                = objDataSet.Sys_DataTableDictTB.NewSys_DataTableDictTBRow();
 
             objRow.DataTableDictID = GetDataTableMaxIDRule("Sys_DataTableDictTB");
             objRow.DataTableName = dataTableName;
@@ -115,7 +115,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
 
             DictionaryDataSet objDataSet = new DictionaryDataSet();
             DictionaryDataSet.Sys_DataTableDictTBRow objRow
-                = (DictionaryDataSet.Sys_DataTableDictTBRow)objDataSet.Sys_DataTableDictTB.NewSys_DataTableDictTBRow();
+                = objDataSet.Sys_DataTableDictTB.NewSys_DataTableDictTBRow();
 
             objRow.DataTableDictID = dataTableDictID;
             objRow.DataTableName = dataTableName;
@@ -164,7 +164,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
         {
             DictionaryDataSet objDict = new DictionaryDataSet();
             DictionaryDataSet.Sys_DataTableDictTBRow objRow
-                = (DictionaryDataSet.Sys_DataTableDictTBRow)objDict.Sys_DataTableDictTB.NewSys_DataTableDictTBRow();
+                = objDict.Sys_DataTableDictTB.NewSys_DataTableDictTBRow();
             FillDataTableDataRowRule(objRow, dataTableDictID);
             return objRow;
         }
@@ -329,7 +329,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
 
             DictionaryDataSet objDataSet = new DictionaryDataSet();
             DictionaryDataSet.Sys_DataFieldDictTBRow objRow
-                = (DictionaryDataSet.Sys_DataFieldDictTBRow)objDataSet.Sys_DataFieldDictTB.NewSys_DataFieldDictTBRow();
+                = objDataSet.Sys_DataFieldDictTB.NewSys_DataFieldDictTBRow();
 
             objRow.DataFieldDictID = GetDataTableMaxIDRule("Sys_DataFieldDictTB");
 
@@ -377,7 +377,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
             }
             DictionaryDataSet objDataSet = new DictionaryDataSet();
             DictionaryDataSet.Sys_DataFieldDictTBRow objRow
-                = (DictionaryDataSet.Sys_DataFieldDictTBRow)objDataSet.Sys_DataFieldDictTB.NewSys_DataFieldDictTBRow();
+                = objDataSet.Sys_DataFieldDictTB.NewSys_DataFieldDictTBRow();
 
             objRow.DataFieldDictID = dataFieldDictID;
             objRow.DataTableDictID = dataTableDictID;
@@ -428,7 +428,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
         {
             DictionaryDataSet objDict = new DictionaryDataSet();
             DictionaryDataSet.Sys_DataFieldDictTBRow objRow
-                = (DictionaryDataSet.Sys_DataFieldDictTBRow)objDict.Sys_DataFieldDictTB.NewSys_DataFieldDictTBRow();
+                = objDict.Sys_DataFieldDictTB.NewSys_DataFieldDictTBRow();
             FillDataTableDataRowRule(objRow, dataFieldDictID);
             return objRow;
         }

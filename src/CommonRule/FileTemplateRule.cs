@@ -166,7 +166,6 @@ namespace ObreDor.PelviVel.Common.CommonRule {
                 return false;
             }
             #endregion            
-            DictionaryRule objDictionary = new DictionaryRule();
 
             bool bln = true;
             //update upload file

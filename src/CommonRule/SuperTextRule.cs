@@ -1012,7 +1012,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
 					{
 						dataTableCode_SuperText = dataTableCode_SuperText+"_"+drowSuperText.SuperTextTypeCodeID.ToString();
 					}
-					returnValue = returnValue && objDictionary.UpdateScalarRule(dataTableCode_SuperText, "StateCodeID", "SuperTextID = "+rowID.ToString(), 3);
+					returnValue = returnValue && objDictionary.UpdateScalarRule(dataTableCode_SuperText, "StateCodeID", "SuperTextID = "+rowID, 3);
 				}
 			}
 			return returnValue; 
@@ -1250,7 +1250,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
 				returnValue = "";
 				for(int i=0;i<yyy.Length;i++)
 				{ 
-					returnValue = returnValue+yyy[i].ToString()+"<font class=\"Random\">"+this.RandText(i)+"</font><br>";
+					returnValue = returnValue+yyy[i]+"<font class=\"Random\">"+this.RandText(i)+"</font><br>";
 				} 
 			}
 			return returnValue;
