@@ -13,15 +13,15 @@ namespace ObreDor.PelviVel.Common.CommonAppI
 		private static ParameterRule objParameter  = new ParameterRule();
 		
 		//获取参数数据集
-		public static IDataReader GetParameterDataReader(string searchConditon)
+		public static IDataReader GetParameterDataReader(string searchCondition)
 		{
-			return objParameter.GetParameterDataReaderRule(searchConditon);
+			return objParameter.GetParameterDataReaderRule(searchCondition);
 		}
 
 		//读取参数信息
-		public static ParameterDataSet.Sys_ParameterTBRow FillParameterDataRow(string searchConditon)
+		public static ParameterDataSet.Sys_ParameterTBRow FillParameterDataRow(string searchCondition)
 		{
-			return objParameter.FillParameterDataRowRule(searchConditon);
+			return objParameter.FillParameterDataRowRule(searchCondition);
 		}
 		//插入参数
 		public static bool InsertParameter(int parameterTypeCodeID,string stateCode,string parameterName,int parameterCodeID,string parameterCode,string remark)

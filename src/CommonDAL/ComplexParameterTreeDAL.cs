@@ -37,28 +37,28 @@ namespace ObreDor.PelviVel.Common.CommonDAL
 			int movedOldComplexParameterLevel = movedRow.ComplexParameterLevel;
 			int targetNewComplexParameterLevel = (targetComplexParameterID == 0 ) ? 0 : (targetRow.ComplexParameterLevel);
 			
-			string sqlString1 = @"UPDATE 
+			string hasChildSqlString = @"UPDATE 
 								Sys_ComplexParameterTB 
 							SET 
 								HasChild = 1 
 							WHERE 
 								ComplexParameterID = @ComplexParameterID";
 			
-			DbCommand dbCommand1 = db.GetSqlStringCommand(sqlString1);
-			db.AddInParameter(dbCommand1,"ComplexParameterID",DbType.Int32,targetComplexParameterID);
+			DbCommand hasChildCommand = db.GetSqlStringCommand(hasChildSqlString);
+			db.AddInParameter(hasChildCommand,"ComplexParameterID",DbType.Int32,targetComplexParameterID);
 			
-			string sqlString2 = @"UPDATE 
+			string parentSqlString = @"UPDATE 
 								Sys_ComplexParameterTB 
 							SET 
 								ParentComplexParameterID = @ParentComplexParameterID 
 							WHERE 
 								ComplexParameterID = @ComplexParameterID";
 			
-			DbCommand dbCommand2 = db.GetSqlStringCommand(sqlString2);
-			db.AddInParameter(dbCommand2,"ParentComplexParameterID",DbType.Int32,targetComplexParameterID);
-			db.AddInParameter(dbCommand2,"ComplexParameterID",DbType.Int32,movedComplexParameterID);
+			DbCommand parentCommand = db.GetSqlStringCommand(parentSqlString);
+			db.AddInParameter(parentCommand,"ParentComplexParameterID",DbType.Int32,targetComplexParameterID);
+			db.AddInParameter(parentCommand,"ComplexParameterID",DbType.Int32,movedComplexParameterID);
 
-			string sqlString3 = "UPDATE Sys_ComplexParameterTB SET ComplexParameterLevel = ComplexParameterLevel + " + (targetNewComplexParameterLevel - movedOldComplexParameterLevel + 1).ToString() + 
+			string levelSqlString = "UPDATE Sys_ComplexParameterTB SET ComplexParameterLevel = ComplexParameterLevel + " + (targetNewComplexParameterLevel - movedOldComplexParameterLevel + 1).ToString() + 
 								" WHERE IDPath LIKE '" + movedRow.IDPath + "%'";
 
 			// 目标树的父结点及个数,用于判断移动后的父结点处理
@@ -73,9 +73,9 @@ namespace ObreDor.PelviVel.Common.CommonDAL
 
 				try
 				{
-					db.ExecuteNonQuery(dbCommand1,transaction);
-					db.ExecuteNonQuery(dbCommand2,transaction);
-					db.ExecuteNonQuery(transaction,CommandType.Text,sqlString3);
+					db.ExecuteNonQuery(hasChildCommand,transaction);
+					db.ExecuteNonQuery(parentCommand,transaction);
+					db.ExecuteNonQuery(transaction,CommandType.Text,levelSqlString);
 
 					//移动结点表的树关系
 					string targetIDPath = movedRow.IDPath;

@@ -1081,9 +1081,9 @@ namespace ObreDor.PelviVel.Common.CommonRule
             int lastAccessoryVerID = SysFunction.IntParse(accessoryVerIDString.Split(',')[0]);
             if (accessoryVerIDString.IndexOf(",") != -1)
             {
-                string accessoryVerIDString2 = accessoryVerIDString.Substring(lastAccessoryVerID.ToString().Length + 1);
+                string olderAccessoryVerIDString = accessoryVerIDString.Substring(lastAccessoryVerID.ToString().Length + 1);
                 //移除并保留最大附件版本，其余全部移除
-                flag = flag && RemoveAccessoryVerRule(accessoryVerIDString2);
+                flag = flag && RemoveAccessoryVerRule(olderAccessoryVerIDString);
             }
             //更新最大附件版本的版本号为0
             if (AccessoryPartition != 0)
@@ -1742,13 +1742,13 @@ namespace ObreDor.PelviVel.Common.CommonRule
         /// 根据附件类型编码和访问方式编号缓冲附件到本地
         /// </summary>
         /// <param name="accessoryTypeCodeID">附件类型编码</param>
-        /// <param name="accessModeCodID">访问方式编号</param>
+        /// <param name="accessModeCodeID">访问方式编号</param>
         /// <returns>附件列表</returns>
-        public string IniCacheRule(int accessoryTypeCodeID, int accessModeCodID)
+        public string IniCacheRule(int accessoryTypeCodeID, int accessModeCodeID)
         {
             IDataReader dr = GetAccessoryDataReaderRule("AccessoryTypeCodeID = " + accessoryTypeCodeID, "Sys_AccessoryVerVW");
             string accessoryList = "";
-            if (accessModeCodID == 0)
+            if (accessModeCodeID == 0)
                 accessoryList = "\n\n------------------------------虚拟缓冲区------------------------------\n\n";
             else
                 accessoryList = "\n\n------------------------------物理缓冲区------------------------------\n\n";
@@ -1964,15 +1964,15 @@ namespace ObreDor.PelviVel.Common.CommonRule
             if (accessoryID == 0)
                 return 0;
             AccessoryDataSet.Sys_AccessoryVWRow objAccessoryRow = FillAccessroyDataRowRule(accessoryID);
-            int accessoryID2 = InsertAccessoryNameRule(objAccessoryRow.AccessoryTypeCodeID, objAccessoryRow.AccessoryName, objAccessoryRow.PathFormatCodeID);
-            if (accessoryID2 == 0)
-                return accessoryID2;
+            int snapShotAccessoryID = InsertAccessoryNameRule(objAccessoryRow.AccessoryTypeCodeID, objAccessoryRow.AccessoryName, objAccessoryRow.PathFormatCodeID);
+            if (snapShotAccessoryID == 0)
+                return snapShotAccessoryID;
             AccessoryDataSet objDataSet = FillAccessoryDataSetRule("AccessoryID = " + accessoryID, "Sys_AccessoryVerVW");
             foreach (AccessoryDataSet.Sys_AccessoryVerVWRow objDataRow in objDataSet.Sys_AccessoryVerVW.Rows)
             {
                 AccessoryDataSet.Sys_AccessoryVerTBRow objAccessoryVerRow = objDataSet.Sys_AccessoryVerTB.NewSys_AccessoryVerTBRow();
                 objAccessoryVerRow.AccessoryVerID = objDictionary.GetDataTableMaxIDRule("Sys_AccessoryVerTB");
-                objAccessoryVerRow.AccessoryID = accessoryID2;
+                objAccessoryVerRow.AccessoryID = snapShotAccessoryID;
                 objAccessoryVerRow.AccessoryGUIDFileName = objDataRow.AccessoryGUIDFileName;
                 objAccessoryVerRow.AccessorySize = objDataRow.AccessorySize;
                 objAccessoryVerRow.Account = objDataRow.Account;
@@ -1994,11 +1994,11 @@ namespace ObreDor.PelviVel.Common.CommonRule
                 flag = flag && objDictionary.InsertDataTableRule(objAccessoryVerRow, AccessoryVerTBTableCode);
                 flag = flag && objDictionary.UpdateScalarRule(AccessoryVerTBTableCode, "ReferenceID", "AccessoryVerID = " + objAccessoryVerRow.ReferenceID, -1);
                 flag = flag && UpdateAccessoryReferenceCountRule(1, objAccessoryVerRow.ReferenceID);
-                flag = flag && objDictionary.UpdateScalarRule(AccessoryTBTableCode, "VerCount", "AccessoryID = " + accessoryID2, "VerCount + 1", true);
+                flag = flag && objDictionary.UpdateScalarRule(AccessoryTBTableCode, "VerCount", "AccessoryID = " + snapShotAccessoryID, "VerCount + 1", true);
             }
             if (flag)
-                return accessoryID2;
-			RemoveAccessoryRule(accessoryID2.ToString());
+                return snapShotAccessoryID;
+			RemoveAccessoryRule(snapShotAccessoryID.ToString());
 			return 0;
         }
         #endregion

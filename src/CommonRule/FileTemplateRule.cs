@@ -209,9 +209,9 @@ namespace ObreDor.PelviVel.Common.CommonRule {
             bool bln = true;
 
             string[] arrID = rowIDString.Split(',');
-            foreach (string RowID in arrID) {
+            foreach (string rowID in arrID) {
                 int templateID;
-                if (!int.TryParse(RowID, out templateID)) {
+                if (!int.TryParse(rowID, out templateID)) {
                     bln = false;
                     continue;
                 }

@@ -138,7 +138,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
         #endregion
 
 
-        #region FillParameterTypeDataerRow
+        #region FillParameterTypeDataRowRule
         /// <summary>
         /// fill the ParameterTypeData dataRow by using ObreDor.PelviVel.Common.Dictionary 
         /// </summary>
@@ -393,7 +393,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
 
             bool isPass = true;
             string tsql = "";
-            int tableID;
+            int parameterTypeID;
             //if any type already exists, nothing is imported
             foreach (ParameterDataSet.Sys_ParameterTypeTBRow objDr in objDs.Sys_ParameterTypeTB.Rows)
             {
@@ -407,8 +407,8 @@ namespace ObreDor.PelviVel.Common.CommonRule
             foreach (ParameterDataSet.Sys_ParameterTypeTBRow objDr in objDs.Sys_ParameterTypeTB.Rows)
             {
                 tsql = "ParameterTypeCode='" + objDr.ParameterTypeCode.Replace("'", "''") + "'" + "  OR ParameterTypeCodeID=" + objDr.ParameterTypeCodeID;
-                tableID = SysFunction.IntParse(objDictionary.GetScalarRule("Sys_ParameterTypeTB", "ParameterTypeID", tsql));
-                if (tableID == 0)
+                parameterTypeID = SysFunction.IntParse(objDictionary.GetScalarRule("Sys_ParameterTypeTB", "ParameterTypeID", tsql));
+                if (parameterTypeID == 0)
                 {
                     isPass = (isPass && InsertParameterTypeRule(objDr.StateCode,objDr.ParameterTypeName,
                         objDr.ParameterTypeCode,objDr.ParameterTypeCodeID,objDr.Remark));

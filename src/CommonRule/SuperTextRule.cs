@@ -119,16 +119,16 @@ namespace ObreDor.PelviVel.Common.CommonRule
 		/// </summary>
 		private string RandText(int pSeed)
 		{
-			string sz1="abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789[]*&$中任命赵明机器猫公主得家里米那幸福生活啦批哦坚强陈文涛华刘志国";
+			string charSet="abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789[]*&$中任命赵明机器猫公主得家里米那幸福生活啦批哦坚强陈文涛华刘志国";
 			string s="";
 			int p;
 			int num = 14;
 
-			Random ro=new Random(pSeed);
+			Random random=new Random(pSeed);
 			for(int i=0;i<num;i++) 
 			{ 
-				p=ro.Next(sz1.Length);
-				s+=sz1[p];
+				p=random.Next(charSet.Length);
+				s+=charSet[p];
 			} 
 			return s;
 		}
@@ -1246,11 +1246,11 @@ namespace ObreDor.PelviVel.Common.CommonRule
 
 			if(isMix)
 			{
-				string[] yyy = Regex.Split(returnValue, @"<p>|<br>|<\/p>", RegexOptions.IgnoreCase);
+				string[] paragraphs = Regex.Split(returnValue, @"<p>|<br>|<\/p>", RegexOptions.IgnoreCase);
 				returnValue = "";
-				for(int i=0;i<yyy.Length;i++)
+				for(int i=0;i<paragraphs.Length;i++)
 				{ 
-					returnValue = returnValue+yyy[i]+"<font class=\"Random\">"+this.RandText(i)+"</font><br>";
+					returnValue = returnValue+paragraphs[i]+"<font class=\"Random\">"+this.RandText(i)+"</font><br>";
 				} 
 			}
 			return returnValue;
