@@ -88,26 +88,26 @@ namespace ObreDor.PelviVel.Common.CommonRule
         private string GetAccessoryDirectoryRule(int storageModeCodeID, int accessModeCodeID, string accessoryTypeCode, string pathFormatValue, string accessoryGUIDFileName)
         {
             string basePath;
-            if (storageModeCodeID == 0)
+            if (storageModeCodeID == (int)StorageModeCode.DataBase)
             {
-                if (accessModeCodeID == 1)
+                if (accessModeCodeID == (int)AccessModeCode.PhysicalAccess)
                 {
                     basePath = ApplicationConfiguration.PhysicalCachePath;
                 }
-                else if (accessModeCodeID == 0 || accessModeCodeID == 2)
+                else if (accessModeCodeID == (int)AccessModeCode.VirtualAccess || accessModeCodeID == (int)AccessModeCode.VirtualOriginalAccess)
                 {
                     basePath = ApplicationConfiguration.VirtualCachePathMap;
                 }
                 else
                     throw new InvalidOperationException("未指定访问方式");
             }
-            else if (storageModeCodeID == 1)
+            else if (storageModeCodeID == (int)StorageModeCode.Directory)
             {
-                if (accessModeCodeID == 1)
+                if (accessModeCodeID == (int)AccessModeCode.PhysicalAccess)
                 {
                     basePath = ApplicationConfiguration.PhysicalStoragePath;
                 }
-                else if (accessModeCodeID == 0 || accessModeCodeID == 2)
+                else if (accessModeCodeID == (int)AccessModeCode.VirtualAccess || accessModeCodeID == (int)AccessModeCode.VirtualOriginalAccess)
                 {
                     basePath = ApplicationConfiguration.VirtualStoragePathMap;
                 }
@@ -125,7 +125,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
             {
                 path = basePath + "\\" + accessoryTypeCode;
             }
-            if (accessModeCodeID == 2)
+            if (accessModeCodeID == (int)AccessModeCode.VirtualOriginalAccess)
                 path = path + "\\" + Path.GetFileNameWithoutExtension(accessoryGUIDFileName);
             if (!Directory.Exists(path))
                 Directory.CreateDirectory(path);
@@ -143,19 +143,19 @@ namespace ObreDor.PelviVel.Common.CommonRule
         private string GetAccessoryPathFormatValueRule(DateTime createDateTime, int accessoryVerID, int pathFormatCodeID)
         {
             string value = "";
-            if (pathFormatCodeID == 0)
+            if (pathFormatCodeID == (int)PathFormatCode.ByDate)
             {
                 value = createDateTime.ToString("yyyy-MM-dd");
             }
-            else if (pathFormatCodeID == 1)
+            else if (pathFormatCodeID == (int)PathFormatCode.ByDateAndHour)
             {
                 value = createDateTime.ToString("yyyy-MM-dd-HH");
             }
-            else if (pathFormatCodeID == 2)
+            else if (pathFormatCodeID == (int)PathFormatCode.ByID)
             {
                 value = (accessoryVerID/1000*1000).ToString();
             }
-            else if (pathFormatCodeID == 3)
+            else if (pathFormatCodeID == (int)PathFormatCode.ByNone)
             {
                 value = "";
             }
@@ -420,7 +420,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
             //方案一： 数据库存储方案
             switch (objAccessoryVerRow.StorageModeCodeID)
             {
-                case 0:
+                case (int)StorageModeCode.DataBase:
                     { 
                         //附件版本表到种子附件表做关联
                         objAccessoryVerRow.AccessoryDataID = objDataRow.AccessoryDataID;
@@ -431,7 +431,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
                         returnValue = objDictionary.BatchExecSqlRule(rowArray, actionArray, dataTableCodeArray, "Default", true) ? 1 : 0;
                     }
                     break;
-                case 1:
+                case (int)StorageModeCode.Directory:
                     {
                         //附件版本表的AccessoryDataID不指向种子附件数据表
                         DataRow[] rowArray = new DataRow[2] { objAccessoryVerRow, objAccRow};
@@ -451,7 +451,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
             }
 
             //方案二： 物理存储方案
-            if (objAccessoryVerRow.StorageModeCodeID == 1 && returnValue == 1)
+            if (objAccessoryVerRow.StorageModeCodeID == (int)StorageModeCode.Directory && returnValue == 1)
             {
                 //物理存储目录
                 string pathFormatValue = GetAccessoryPathFormatValueRule(objAccessoryVerRow.CreateDateTime, objAccessoryVerRow.AccessoryVerID, objAccessoryRow.PathFormatCodeID);
@@ -716,7 +716,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
             //处理方案一
             switch (objAccessoryVerRow.StorageModeCodeID)
             {
-                case 0:
+                case (int)StorageModeCode.DataBase:
                     {
                         DataRow[] rowArray = new DataRow[2] { objDataRow, objNewAccessoryVerRow};
                         SqlActionCode[] actionArray = new SqlActionCode[2] { SqlActionCode.UPDATE, SqlActionCode.UPDATE };
@@ -724,7 +724,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
                         flag = flag && objDictionary.BatchExecSqlRule(rowArray, actionArray, dataTableCodeArray, "Default", true);
                     }
                     break;
-                case 1:
+                case (int)StorageModeCode.Directory:
                     {
                         flag = flag && objDictionary.UpdateDataTableRule(objNewAccessoryVerRow, AccessoryVerTBTableCode);
                     }
@@ -753,7 +753,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
             }
 
             //处理方案二
-            if (objAccessoryVerRow.StorageModeCodeID == 1)
+            if (objAccessoryVerRow.StorageModeCodeID == (int)StorageModeCode.Directory)
             {
                 if (flag)
                 {
@@ -966,7 +966,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
 
                 try
                 {
-                    if (objAccessoryVerRow.AccessModeCodeID == 2 && Directory.Exists(Path.GetDirectoryName(fileFullName)))  //如果目录存在则删除目录
+                    if (objAccessoryVerRow.AccessModeCodeID == (int)AccessModeCode.VirtualOriginalAccess && Directory.Exists(Path.GetDirectoryName(fileFullName)))  //如果目录存在则删除目录
                     {
                         Directory.Delete(Path.GetDirectoryName(fileFullName), true);
                     }
@@ -1483,7 +1483,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
         public string GetAccessoryFullFileNameRule(int storageModeCodeID, int accessModeCodeID, string accessoryTypeCode, string pathFormatValue, string accessoryGUIDFileName, string accessoryFileName)
         {
             string path = GetAccessoryDirectoryRule(storageModeCodeID, accessModeCodeID, accessoryTypeCode, pathFormatValue, accessoryGUIDFileName);
-            if (accessModeCodeID == 2)
+            if (accessModeCodeID == (int)AccessModeCode.VirtualOriginalAccess)
             {
                 return path + "\\" + accessoryFileName;
             }
@@ -1537,19 +1537,19 @@ namespace ObreDor.PelviVel.Common.CommonRule
         {
             string url = "";
             string basePath = "";
-            if (accessModeCodeID == 1 || isDownloadUrl)
+            if (accessModeCodeID == (int)AccessModeCode.PhysicalAccess || isDownloadUrl)
             {
                 url = SysVariable.ApplicationPath + "/Handler/DownLoadAccessory.aspx?AccessoryVerID=" + accessoryVerID;
                 return url;
             }
 
-            if (accessModeCodeID == 0 || accessModeCodeID == 2)
+            if (accessModeCodeID == (int)AccessModeCode.VirtualAccess || accessModeCodeID == (int)AccessModeCode.VirtualOriginalAccess)
             {
-                if (storageModeCodeID == 0)
+                if (storageModeCodeID == (int)StorageModeCode.DataBase)
                 {
                     basePath = ApplicationConfiguration.VirtualCachePath;
                 }
-                else if (storageModeCodeID == 1)
+                else if (storageModeCodeID == (int)StorageModeCode.Directory)
                 {
                     basePath = ApplicationConfiguration.VirtualStoragePath;
                 }
@@ -1561,7 +1561,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
 
                 if (pathFormatValue != "")
                 {
-                    if (accessModeCodeID == 0)
+                    if (accessModeCodeID == (int)AccessModeCode.VirtualAccess)
                     {
                         url = basePath + "/" + accessoryTypeCode + "/" + pathFormatValue + "/" + accessoryGUIDFileName;
                     }
@@ -1572,7 +1572,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
                 }
                 else
                 {
-                    if (accessModeCodeID == 0)
+                    if (accessModeCodeID == (int)AccessModeCode.VirtualAccess)
                     {
                         url = basePath + "/" + accessoryTypeCode + "/" + accessoryGUIDFileName;
                     }
@@ -1619,7 +1619,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
             }
             else
             {
-                if (objDataRow.StorageModeCodeID == 0)
+                if (objDataRow.StorageModeCodeID == (int)StorageModeCode.DataBase)
                 {
                     string fileName = GetAccessoryFullFileNameRule(objDataRow.StorageModeCodeID, objDataRow.AccessModeCodeID, objDataRow.AccessoryTypeCode, pathFormatValue, objDataRow.AccessoryGUIDFileName, objDataRow.AccessoryFileName);
                     if (FileCacheRule(fileName, objDataRow.AccessoryDataID, (int)objDataRow.AccessorySize) == 0)
@@ -1748,7 +1748,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
         {
             IDataReader dr = GetAccessoryDataReaderRule("AccessoryTypeCodeID = " + accessoryTypeCodeID, "Sys_AccessoryVerVW");
             string accessoryList = "";
-            if (accessModeCodeID == 0)
+            if (accessModeCodeID == (int)AccessModeCode.VirtualAccess)
                 accessoryList = "\n\n------------------------------虚拟缓冲区------------------------------\n\n";
             else
                 accessoryList = "\n\n------------------------------物理缓冲区------------------------------\n\n";
@@ -1757,7 +1757,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
             {
                 while (dr.Read())
                 {
-                    if ((int)dr["ReferenceID"] <= 0 && (int)dr["StorageModeCodeID"] == 0)
+                    if ((int)dr["ReferenceID"] <= 0 && (int)dr["StorageModeCodeID"] == (int)StorageModeCode.DataBase)
                     {
                         string pathFormatValue = GetAccessoryPathFormatValueRule((DateTime)dr["CreateDateTime"], (int)dr["AccessoryVerID"], (int)dr["PathFormatCodeID"]);
                         string fileName = GetAccessoryFullFileNameRule((int)dr["StorageModeCodeID"], (int)dr["AccessModeCodeID"], (string)dr["AccessoryTypeCode"], pathFormatValue, (string)dr["AccessoryGUIDFileName"], (string)dr["AccessoryFileName"]);
@@ -1802,7 +1802,7 @@ namespace ObreDor.PelviVel.Common.CommonRule
             {
                 while (dr.Read())
                 {
-                    if ((int)dr["ReferenceID"] <= 0 && (int)dr["StorageModeCodeID"] == 0)
+                    if ((int)dr["ReferenceID"] <= 0 && (int)dr["StorageModeCodeID"] == (int)StorageModeCode.DataBase)
                     {
                         string pathFormatValue = GetAccessoryPathFormatValueRule((DateTime)dr["CreateDateTime"], (int)dr["AccessoryVerID"], (int)dr["PathFormatCodeID"]);
                         string fileName = GetAccessoryFullFileNameRule((int)dr["StorageModeCodeID"], (int)dr["AccessModeCodeID"], (string)dr["AccessoryTypeCode"], pathFormatValue, (string)dr["AccessoryGUIDFileName"], (string)dr["AccessoryFileName"]);

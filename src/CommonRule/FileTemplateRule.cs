@@ -130,7 +130,7 @@ namespace ObreDor.PelviVel.Common.CommonRule {
             #endregion            
 
             AccessoryRule objAccessory = new AccessoryRule();
-            int fileTemplateAccessoryID = objAccessory.InsertAccessoryRule(24, 2, 0, postedFile, 0); // save uploaded accessory file information
+            int fileTemplateAccessoryID = objAccessory.InsertAccessoryRule(24, (int)AccessModeCode.VirtualOriginalAccess, (int)StorageModeCode.DataBase, postedFile, 0); // save uploaded accessory file information
             if (fileTemplateAccessoryID == 0) {
                 return false;
             }
