@@ -35,7 +35,7 @@ namespace ObreDor.PelviVel.Common.Tests
         }
 
         [Fact]
-        public void Job7_DatabaseStorage_BytesCacheFileOnDemandAndDownloadURL()
+        public void DatabaseStorage_BytesCacheFileOnDemandAndDownloadURL()
         {
             int id = Insert(StorageModeCode.DataBase, AccessModeCode.PhysicalAccess, "hello 数据库");
             Assert.NotEqual(0, id);
@@ -205,7 +205,7 @@ namespace ObreDor.PelviVel.Common.Tests
         }
 
         [Fact]
-        public void Job2_UploadHandler_CreatesFromTwoFilesThenRemovesOneByName()
+        public void UploadHandler_CreatesFromTwoFilesThenRemovesOneByName()
         {
             string[] fields = { "AccessoryTypeCodeID=1", "AccessoryName=上传", "AccessoryID=0", "AccessModeCodeID=1", "StorageModeCodeID=0", "InitialVerNo=0", "MaxVerNo=-1" };
             string answer = TestDatabase.Handle(new AccessoryUploadHandler(), "", TestDatabase.Multipart(fields,
@@ -234,7 +234,7 @@ namespace ObreDor.PelviVel.Common.Tests
         }
 
         [Fact]
-        public void Job1_DownloadHandler_SendsTheBytesWithTheFileName_OrSaysTheAttachmentIsMissing()
+        public void DownloadHandler_SendsTheBytesWithTheFileName_OrSaysTheAttachmentIsMissing()
         {
             int id = Insert(StorageModeCode.DataBase, AccessModeCode.PhysicalAccess, "download me");
             TestDatabase.TestWorkerRequest response = TestDatabase.Handle(new AccessoryHandler(), "AccessoryVerID=" + VerID(id, 0));
@@ -253,7 +253,7 @@ namespace ObreDor.PelviVel.Common.Tests
         }
 
         [Fact]
-        public void Job8_FileTemplate_StoredWithItsFileAndFoundByItsFullFileName()
+        public void FileTemplate_StoredWithItsFileAndFoundByItsFullFileName()
         {
             int typeCodeID = TestDatabase.NextCodeID();
             FileTemplateRule rule = new FileTemplateRule();

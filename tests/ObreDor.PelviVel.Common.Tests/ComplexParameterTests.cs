@@ -37,7 +37,7 @@ namespace ObreDor.PelviVel.Common.Tests
         }
 
         [Fact]
-        public void Job12_Tree_InsertSetsLevelHasChildAndPaths()
+        public void Tree_InsertSetsLevelHasChildAndPaths()
         {
             Assert.True(objTree.InsertComplexParameterTypeRule("Enable", "地区", TestDatabase.Unique("CP"), typeCodeID, ""));
             int a = Insert(0, "A"), b = Insert(0, "B"), a1 = Insert(a, "A1"), a1x = Insert(a1, "A1x");
@@ -177,7 +177,7 @@ namespace ObreDor.PelviVel.Common.Tests
         }
 
         [Fact]
-        public void Job3_Handler_ListsChildrenInSortOrder_FilteredOrNot()
+        public void Handler_ListsChildrenInSortOrder_FilteredOrNot()
         {
             int a = Insert(0, "A"), a1 = Insert(a, "A1"), a2 = Insert(a, "A2", 0), a3 = Insert(a, "A3");
 

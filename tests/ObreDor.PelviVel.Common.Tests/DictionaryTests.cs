@@ -29,7 +29,7 @@ namespace ObreDor.PelviVel.Common.Tests
         }
 
         [Fact]
-        public void Job5_GenericTableAccess_InsertFillUpdateReadRemove()
+        public void GenericTableAccess_InsertFillUpdateReadRemove()
         {
             Assert.True(DictionaryAppI.TestConnection());
             DictionaryDataSet.Sys_DataFieldDictTBRow row = NewField(900001, TestDatabase.Unique("F"));
@@ -59,7 +59,7 @@ namespace ObreDor.PelviVel.Common.Tests
         }
 
         [Fact]
-        public void Job6_DataDictionary_ExportThenImportUnderNewIDs()
+        public void DataDictionary_ExportThenImportUnderNewIDs()
         {
             DictionaryRule rule = new DictionaryRule();
             string code = TestDatabase.Unique("Sys_T");

@@ -32,7 +32,7 @@ namespace ObreDor.PelviVel.Common.Tests
         }
 
         [Fact]
-        public void Job16_CountersListedRegisteredAndSampled()
+        public void CountersListedRegisteredAndSampled()
         {
             Assert.Contains("Processor", objPerformance.GetCategoryNamesRule().ToArray());
             Assert.Contains("% Processor Time", objPerformance.GetCountersRule("Processor").ToArray());

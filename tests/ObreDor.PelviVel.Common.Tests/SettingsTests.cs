@@ -46,7 +46,7 @@ namespace ObreDor.PelviVel.Common.Tests
         }
 
         [Fact]
-        public void Job10_HashParameter_SetThenGet()
+        public void HashParameter_SetThenGet()
         {
             int codeID = TestDatabase.NextCodeID();
             string code = TestDatabase.Unique("H");
@@ -117,7 +117,7 @@ namespace ObreDor.PelviVel.Common.Tests
         }
 
         [Fact]
-        public void Job11_Parameters_KeptAndReadThroughTheView()
+        public void Parameters_KeptAndReadThroughTheView()
         {
             int typeCodeID = TestDatabase.NextCodeID();
             Assert.True(objParameter.InsertParameterTypeRule("Enable", "性别", TestDatabase.Unique("P"), typeCodeID, ""));
@@ -158,7 +158,7 @@ namespace ObreDor.PelviVel.Common.Tests
         }
 
         [Fact]
-        public void Job15_DataTemplates_InsertNumbersCodeIDsFromZero_GetFillRemove()
+        public void DataTemplates_InsertNumbersCodeIDsFromZero_GetFillRemove()
         {
             int typeCodeID = TestDatabase.NextCodeID();
             Assert.True(objTemplate.InsertDataTemplateTypeRule("Enable", "通知", TestDatabase.Unique("D"), typeCodeID, ""));
@@ -197,7 +197,7 @@ namespace ObreDor.PelviVel.Common.Tests
         }
 
         [Fact]
-        public void Job4_DataTemplateHandler_AnswersTheContentOrNothing()
+        public void DataTemplateHandler_AnswersTheContentOrNothing()
         {
             int typeCodeID = TestDatabase.NextCodeID();
             new DataTemplateAppI().InsertDataTemplate(typeCodeID, "甲", "模板<b>内容</b>");
@@ -207,7 +207,7 @@ namespace ObreDor.PelviVel.Common.Tests
         }
 
         [Fact]
-        public void Job13_Queue_KeepsFirstInFirstOutOrder()
+        public void Queue_KeepsFirstInFirstOutOrder()
         {
             int codeID = TestDatabase.NextCodeID();
             Assert.True(CollectionAppI.PopQueueObject(codeID));
@@ -247,7 +247,7 @@ namespace ObreDor.PelviVel.Common.Tests
         }
 
         [Fact]
-        public void Job14_Trace_WrittenReadBackRemovedCleared()
+        public void Trace_WrittenReadBackRemovedCleared()
         {
             Guid dataGuid = Guid.NewGuid();
             DateTime start = new DateTime(2026, 12, 1, 8, 0, 0, 250);

@@ -33,7 +33,7 @@ namespace ObreDor.PelviVel.Common.Tests
         }
 
         [Fact]
-        public void Job9_Insert_ThenRawShownAndCachedScript()
+        public void Insert_ThenRawShownAndCachedScript()
         {
             int id = Insert("标题", "第一行\r\n[b]粗体[/b] it's \"quoted\"");
             Assert.NotEqual(0, id);
