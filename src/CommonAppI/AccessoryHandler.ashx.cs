@@ -16,16 +16,16 @@ namespace ObreDor.PelviVel.Common.CommonAppI
     { 
         public void ProcessRequest(HttpContext context)
         {
-            string strAccessoryVerID = "";
+            string strSearchCondition = "";
             string strFullFileName = "";
             string strAccessoryFileName = "";
             if (context.Request["AccessoryVerID"] != null)
             {
-                strAccessoryVerID = "AccessoryVerID = " + SysFunction.IntParse(context.Request["AccessoryVerID"]).ToString();
+                strSearchCondition = "AccessoryVerID = " + SysFunction.IntParse(context.Request["AccessoryVerID"]).ToString();
             }
             else if (context.Request["AccessoryID"] != null && context.Request["VerNo"] != null)
             {
-                strAccessoryVerID = "AccessoryID = " + SysFunction.IntParse(context.Request["AccessoryID"]).ToString() + " AND VerNo = " + SysFunction.IntParse(context.Request["VerNo"]).ToString();
+                strSearchCondition = "AccessoryID = " + SysFunction.IntParse(context.Request["AccessoryID"]).ToString() + " AND VerNo = " + SysFunction.IntParse(context.Request["VerNo"]).ToString();
             }
             else if (context.Request["fullFileName"] != null && context.Request["accessoryFileName"] != null)
             {
@@ -35,11 +35,11 @@ namespace ObreDor.PelviVel.Common.CommonAppI
                     strFullFileName = "";
             }
             
-            if (strAccessoryVerID != "")
+            if (strSearchCondition != "")
             {
                 AccessoryRule rule = new AccessoryRule();
-                strFullFileName = rule.GetAccessoryFullFileNameRule(strAccessoryVerID);
-                strAccessoryFileName = SysFunction.StringParse(DictionaryAppI.GetScalar("Sys_AccessoryVerTB", "accessoryFileName", strAccessoryVerID));
+                strFullFileName = rule.GetAccessoryFullFileNameRule(strSearchCondition);
+                strAccessoryFileName = SysFunction.StringParse(DictionaryAppI.GetScalar("Sys_AccessoryVerTB", "accessoryFileName", strSearchCondition));
             }
 
             if (strFullFileName == "" || strAccessoryFileName == "")
